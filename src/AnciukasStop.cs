@@ -1,0 +1,45 @@
+using UnityEngine;
+using System.Collections;
+
+
+/// <summary>
+/// Runs the duckling's reunion sequence once the mother has arrived.
+/// </summary>
+public class AnciukasStop : MonoBehaviour
+{
+	
+	public bool momIsHere = new bool();
+	
+	public GameObject anciukas;
+	public GameObject antis;
+	public GameObject ripple;
+	
+	public virtual void Start()
+	{
+	}
+	
+	public virtual void Update()
+	{
+	}
+	
+	/// <summary>
+	/// Does nothing unless momIsHere was set before it runs; it is not started from Start or
+	/// Update.
+	/// </summary>
+	public virtual IEnumerator checkForMom()
+	{
+		if (momIsHere)
+		{
+			((Animator) gameObject.GetComponent(typeof(Animator))).SetTrigger("Stahp");
+			ripple.active = false;
+			
+			yield return new WaitForSeconds(((float) 1));
+			
+			((Animator) anciukas.GetComponent(typeof(Animator))).SetTrigger("Hug");
+			
+			yield return new WaitForSeconds(((float) 2));
+			
+			((Animator) antis.GetComponent(typeof(Animator))).SetTrigger("Sleep");
+		}
+	}
+}

@@ -1,0 +1,11 @@
+[System.Serializable]
+public class AudioState : UnityEngine.MonoBehaviour
+{
+    /// <summary>
+    /// Set to false by playTut once the tutorial clip has had its 4 seconds.
+    /// </summary>
+    public bool isPlaying;
+    public AudioState() {}
+    public virtual void Start() {}
+    public virtual void Update() {}
+}

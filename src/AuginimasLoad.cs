@@ -1,0 +1,26 @@
+using System;
+using UnityEngine;
+using Boo.Lang;
+using UnityScript.Lang;
+
+[Serializable]
+public class AuginimasLoad : MonoBehaviour{
+	public AuginimasLoad(){
+	}
+
+	public virtual void Start() {
+	}
+	
+	public virtual void Update() {
+	}
+	
+	/// <summary>
+	/// Loads scene 13 by build index whenever this object is clicked.
+	/// </summary>
+	public virtual void OnMouseDown() {
+		Application.LoadLevel(13);
+	}
+	
+	public virtual void Main() {
+	}
+}

@@ -1,0 +1,47 @@
+using System;
+using Boo.Lang;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+/// <summary>
+/// Pins this object to sikna1 or sikna2, chosen by sk, at a fixed depth.
+/// </summary>
+[Serializable]
+public class BurbulasPos : MonoBehaviour
+{
+    public UnityEngine.GameObject sikna1;
+    public UnityEngine.GameObject sikna2;
+    public UnityEngine.Vector3 off1;
+    public UnityEngine.Vector3 off2;
+    public int sk;
+
+    public BurbulasPos()
+    {
+        sk = (int) 1;
+    }
+
+    public virtual void Start()
+    {
+    }
+
+    public virtual void Update()
+    {
+        // Any sk other than 1 or 2 leaves the object where it is.
+        if (sk == 1)
+        {
+            // Z is fixed at -2.5 so the object stays in front; offset z is ignored.
+            gameObject.transform.position = new UnityEngine.Vector3(sikna1.transform.position.x + off1.x,
+                sikna1.transform.position.y + off1.y, -2.5f);
+        }
+
+        if (sk == 2)
+        {
+            gameObject.transform.position = new UnityEngine.Vector3(sikna2.transform.position.x + off2.x,
+                sikna2.transform.position.y + off2.y, -2.5f);
+        }
+    }
+
+    public virtual void Main()
+    {
+    }
+}

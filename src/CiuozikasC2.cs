@@ -1,0 +1,69 @@
+[System.Serializable]
+public class CiuozikasC2 : UnityEngine.MonoBehaviour
+{
+    public UnityEngine.GameObject ciuozikas;
+    public UnityEngine.GameObject varle;
+    public UnityEngine.GameObject script;
+    public UnityEngine.AudioSource[] varleAudio;
+    public UnityEngine.GameObject logas;
+    public AudioState audioScript;
+    public CiuozikasC2() {}
+    public virtual void Start()
+    {
+        varleAudio = varle.GetComponents<UnityEngine.AudioSource>();
+        audioScript = (AudioState)((AudioState)this.script.GetComponent(typeof(AudioState)));
+        logas = UnityEngine.GameObject.Find("GameLogo");
+    }
+    public virtual void Update() {}
+    public virtual void startMoving()
+    {
+        // A linear move to x 5.5 at speed 0.8, ending in stopAnimation, the same as CiuozikasC.
+        iTween.MoveTo(gameObject, new Boo.Lang.Hash() { {"name", "ciuozMover"}, {"speed", 0.8f}, {"x", 5.5f}, {"easetype", "linear"}, {"oncomplete", "stopAnimation"}, {"oncompletetarget", gameObject}});
+    }
+    public virtual void OnTriggerEnter(UnityEngine.Collider col)
+    {
+        // Holds true, so the finish fires only while Drag2.hasEnded is false.
+        bool notYet = true;
+        if (col.tag == "Lapas")
+        {
+            // Hitting a "Lapas" obstacle pushes the slider back 0.5 in x, then startMoving resumes
+            // the run.
+            iTween.MoveTo(gameObject, new Boo.Lang.Hash() { {"name", "ciuozBouncer"}, {"speed", 1}, {"x", this.gameObject.transform.position.x - 0.5f}, {"easetype", "linear"}, {"oncomplete", "startMoving"}, {"oncompletetarget", gameObject}});
+        }
+        else
+        {
+            // This variant reads Drag2 rather than Drag, and the flag stops a repeat win.
+            if (col.tag == "Win" && ((Drag2)UnityEngine.GameObject.Find("Script").GetComponent(typeof(Drag2))).hasEnded != notYet)
+            {
+                ((Drag2)UnityEngine.GameObject.Find("Script").GetComponent(typeof(Drag2))).hasEnded = true;
+                StartCoroutine_Auto(playWin());
+            }
+        }
+    }
+    public virtual void stopAnimation()
+    {
+        ((UnityEngine.Animator)(object)this.ciuozikas.GetComponent(typeof(UnityEngine.Animator))).SetTrigger("Stahp");
+    }
+    public virtual System.Collections.IEnumerator playTut()
+    {
+        ((UnityEngine.Animator)(object)this.varle.GetComponent(typeof(UnityEngine.Animator))).SetTrigger("Tut");
+        varleAudio[2].Play();
+        yield return new UnityEngine.WaitForSeconds((float)4);
+        audioScript.isPlaying = false;
+    }
+    /// <summary>
+    /// Uses the "Win2" trigger and clip 6 at once, so varleAudio needs 7 sources. It loads scene 19
+    /// after 10 seconds.
+    /// </summary>
+    public virtual System.Collections.IEnumerator playWin()
+    {
+        UnityEngine.GameObject.Find("FinishSound").audio.Play();
+        UnityEngine.GameObject.Find("WinSound").audio.Play();
+        ((UnityEngine.Animator)(object)varle.GetComponent(typeof(UnityEngine.Animator))).SetTrigger("Win2");
+        varleAudio[6].Play();
+        yield return new UnityEngine.WaitForSeconds((float)9);
+        iTween.FadeTo(logas, (float)1, 1f);
+        yield return new UnityEngine.WaitForSeconds((float)1);
+        UnityEngine.Application.LoadLevel(19);
+    }
+}

@@ -1,0 +1,18 @@
+using UnityEngine;
+
+[System.Serializable]
+public class ItemOvers : MonoBehaviour
+{
+
+
+
+    // Use this for initialization
+    public void Start()
+    {
+    }
+
+    // Update is called once per frame
+    public void Update()
+    {
+    }
+}

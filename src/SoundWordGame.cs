@@ -1,0 +1,169 @@
+using UnityEngine;
+using System.Collections;
+
+
+
+/// <summary>
+/// Sound-word matching: the word is correct when the one-digit prefix of the target's name equals
+/// targetNr. Targets run up to 5, which ends the game.
+/// </summary>
+public class SoundWordGame : MonoBehaviour
+{
+	
+	public GameObject varle;
+	public GameObject antis;
+	public GameObject antisInner;
+	public GameObject anciukasHolder;
+	public GameObject anciukas;
+	public GameObject logas;
+	public GameObject overis;
+	public GameObject garsazodis;
+	public GameObject paukstis;
+	public GameObject clickBlock;
+	public int targetNr = new int();
+	
+	public AudioSource[] varleAudio;
+	public AudioSource[] overAudio;
+	public AudioSource[] paukstisAudio;
+	
+	public bool hasEnded = new bool();
+	
+	private bool isMouseDown = new bool();
+	private Vector3 v3 = new Vector3();
+	
+	public virtual IEnumerator Start()
+	{
+		logas = GameObject.Find("GameLogo");
+		antis.active = false;
+		
+		varleAudio = varle.GetComponents<AudioSource>();
+		overAudio = overis.GetComponents<AudioSource>();
+		paukstisAudio = paukstis.GetComponents<AudioSource>();
+		
+		iTween.FadeTo(logas, ((float) 0), 1f);
+		
+		yield return new WaitForSeconds(((float) 1));
+		
+		((Animator) varle.GetComponent(typeof(Animator))).SetTrigger("Kalba");
+		
+		varleAudio[0].Play();
+		
+		yield return new WaitForSeconds(((float) 44));
+		
+		clickBlock.active = false;
+	}
+	
+	public virtual IEnumerator dropObject()
+	{
+		Debug.Log("DROPPED");
+		isMouseDown = false;
+		// Overis stores a one-character name prefix, so target names must begin with a digit for
+		// Parse to succeed.
+		string dropStr = ((Overis) overis.GetComponent(typeof(Overis))).activeCollision;
+
+		if (dropStr != string.Empty)
+		{
+			
+			int dropNr = System.Int32.Parse(dropStr);
+			((Overis) overis.GetComponent(typeof(Overis))).activeCollision = string.Empty;
+			
+			if (dropNr == targetNr)
+			{
+				Debug.Log("CORRECT!");
+				
+				if (targetNr != 5)
+				{
+					clickBlock.active = true;
+					
+					((Pauksciai) paukstis.GetComponent(typeof(Pauksciai))).changeMaterial(targetNr);
+					((Animator) paukstis.GetComponent(typeof(Animator))).SetTrigger("Drop");
+					
+					paukstisAudio[targetNr].Play();
+					
+					((Animator) varle.GetComponent(typeof(Animator))).SetTrigger("Good");
+					
+					// Advanced before the word material and the voice clip are chosen, so both
+					// refer to the next target.
+					targetNr++;
+					
+					((Garsazodis) garsazodis.GetComponent(typeof(Garsazodis))).changeMaterial(targetNr);
+					
+					yield return new WaitForSeconds(((float) 2));
+					
+					// Voice clips 0 to 2 are intro, wrong and ending lines, so per-target prompts
+					// start at index 3.
+					varleAudio[targetNr + 2].Play();
+					
+					
+					yield return new WaitForSeconds(((float) 4));
+					
+					garsazodis.active = true;
+					
+					clickBlock.active = false;
+					
+				}
+				else
+				{
+					
+					
+					clickBlock.active = true;
+					
+					hasEnded = true;
+					Debug.Log("Last target");
+					antis.active = true;
+					((Animator) antis.GetComponent(typeof(Animator))).SetTrigger("Enter");
+					garsazodis.active = false;
+					
+					paukstisAudio[5].Play();
+					
+					((Animator) varle.GetComponent(typeof(Animator))).SetTrigger("End");
+					
+					
+					
+					yield return new WaitForSeconds(((float) 2));
+					
+					((AnciukasStop) anciukasHolder.GetComponent(typeof(AnciukasStop))).momIsHere = true;
+					
+					
+					varleAudio[2].Play();
+					
+					
+					
+					yield return new WaitForSeconds(17.5f);
+					clickBlock.active = false;
+					
+				}
+				
+				
+				
+				
+				
+			}
+			else
+			{
+				clickBlock.active = true;
+				
+				((Animator) varle.GetComponent(typeof(Animator))).SetTrigger("No");
+				
+				varleAudio[1].Play();
+				
+				garsazodis.active = true;
+				
+				yield return new WaitForSeconds(((float) 4));
+				
+				clickBlock.active = false;
+			}
+
+
+
+		}
+		else
+		{
+			// Missed drop: the word is shown again with no feedback and no blocking.
+			garsazodis.active = true;
+		}
+		
+		
+		
+	}
+}

@@ -1,0 +1,24 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class SpaceTest : MonoBehaviour
+{
+	public SpaceTest()
+	{
+	}
+	public virtual void Start()
+	{
+	}
+	public virtual void Update()
+	{
+		// Plays the clap animation on Space.
+		if (Input.GetKeyDown(KeyCode.Space))
+		{
+			((Animator) GetComponent(typeof(Animator))).SetTrigger("Clap");
+		}
+	}
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,25 @@
+using UnityEngine;
+
+[System.Serializable]
+public class TextureChange : MonoBehaviour
+{
+    public Sprite[] mySprites;
+
+    public virtual void Start()
+    {
+    }
+
+    public virtual void Update()
+    {
+    }
+
+    /// <summary>
+    /// Index n must be within mySprites bounds; the object must have a SpriteRenderer or the cast
+    /// fails.
+    /// </summary>
+    public virtual void changeSprite(int n) => ((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite = mySprites[n];
+
+    public virtual void Main()
+    {
+    }
+}

@@ -1,0 +1,20 @@
+using UnityEngine;
+
+[System.Serializable]
+public class ViksrasSound : MonoBehaviour {
+	
+	// Use this for initialization
+	void Start () {
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+	
+	public void playSound(){
+		// Uses the AudioSource on this object; it is played from outside, for example by an
+		// animation event.
+		audio.Play();
+	}
+}
