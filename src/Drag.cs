@@ -147,4 +147,16 @@ public class Drag : MonoBehaviour {
 		// timer ends.
 		Application.LoadLevel(10);
 	}
+	
+	public virtual void  resetState (){
+		shouldListen = true;
+	}
+	
+	public virtual void  stopTween (){
+		if (!shouldListen) {
+			iTween.Stop(lapas);
+			lapas.transform.position = startPos;
+			shouldListen = true;
+		}
+	}
 }

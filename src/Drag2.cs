@@ -137,4 +137,16 @@ public class Drag2 : MonoBehaviour {
 		// The next scene loads 6 seconds after the timer ends.
 		Application.LoadLevel(12);
 	}
+	
+	public virtual void  resetState (){
+		shouldListen = true;
+	}
+	
+	public virtual void  stopTween (){
+		if (!shouldListen) {
+			iTween.Stop(lapas);
+			lapas.transform.position = startPos;
+			shouldListen = true;
+		}
+	}
 }

@@ -128,4 +128,16 @@ public class Drag2R : MonoBehaviour {
 		// the last second.
 		Application.LoadLevel(12);
 	}
+
+	public void resetState(){
+		shouldListen = true;
+	}
+
+	public void stopTween(){
+		if (!shouldListen){
+			iTween.Stop(lapas);
+			lapas.transform.position = startPos;
+			shouldListen = true;
+		}
+	}
 }

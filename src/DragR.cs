@@ -120,4 +120,16 @@ public class DragR : MonoBehaviour {
 		// Six seconds after the timer fires, level 10 is loaded.
 		Application.LoadLevel(10);
 	}
+
+	public void resetState(){
+		shouldListen = true;
+	}
+
+	public void stopTween(){
+		if (!shouldListen){
+			iTween.Stop(lapas);
+			lapas.transform.position = startPos;
+			shouldListen = true;
+		}
+	}
 }

@@ -183,4 +183,31 @@ public partial class Inter : MonoBehaviour
         foreach (AudioSource aaa in allAudioSources)
             aaa.Stop();
     }
+
+    public void hideTables() {
+        if (lenteles == null)
+            lenteles = GameObject.Find("Lenteles");
+        Transform t = ((GameObject) lenteles).transform;
+        for (int i = 0; i < t.childCount; i++)
+            t.GetChild(i).gameObject.active = false;
+    }
+
+    public void checkHit(string name) {
+        activeObject = GameObject.Find(name);
+        Vector3 s = activeObject.transform.localScale;
+        if (sound) {
+            StopAllAudio();
+            activeObject.audio.Play();
+        }
+        else if (write) {
+            Transform t = ((GameObject) lenteles).transform;
+            for (int i = 0; i < t.childCount; i++)
+                if (t.GetChild(i).gameObject.name == name)
+                    t.GetChild(i).gameObject.active = true;
+        }
+        else if (expand)
+            activeObject.transform.localScale = s + new Vector3(s.x / divider, s.y / divider, s.z / divider);
+        else if (shrink)
+            activeObject.transform.localScale = s - new Vector3(s.x / divider, s.y / divider, s.z / divider);
+    }
 }

@@ -104,3 +104,5 @@ public class LeafStates : MonoBehaviour{
 		StartCoroutine(LeafOthersFadeOut());
 	}
 }
+
+enum LeafState { normal, dry, wet }
