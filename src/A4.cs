@@ -18,13 +18,22 @@ public class A4 : MonoBehaviour
 
     public A4()
     {
-        // Starts as true, so playBrr does nothing until something sets isTalking false.
+        // Starts as true, so playBrr does nothing until Start's intro is over.
         isTalking = true;
     }
 
     public virtual System.Collections.IEnumerator Start()
     {
-        yield break;
+        logas = UnityEngine.GameObject.Find("GameLogo");
+        iTween.FadeTo(logas, (float) 0, (float) 1);
+        yield return new WaitForSeconds((float) 1);
+        vezlysAudio = vezlys.GetComponents<UnityEngine.AudioSource>();
+        vezlysAudio[0].Play();
+        ((Animator) vezlys.GetComponent(typeof (Animator))).SetTrigger("Intro");
+        yield return new WaitForSeconds((float) 10);
+        isTalking = false;
+        ((FollowA4) buoz.GetComponent(typeof (FollowA4))).callFollow();
+        ((FollowM2A4) buozI.GetComponent(typeof (FollowM2A4))).callFollow();
     }
 
     public virtual void Update()

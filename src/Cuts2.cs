@@ -40,6 +40,34 @@ public class Cuts2 : MonoBehaviour
 				clickBlock.SetActive (false);
 		}
 	
+		void  Update ()
+		{
+			v3 = Input.mousePosition;
+			v3 = Camera.main.ScreenToWorldPoint (v3);
+		
+			if (Input.GetMouseButtonDown (0)) {
+				RaycastHit hit = new RaycastHit ();
+				if (Physics.Raycast (Camera.main.ScreenPointToRay (Input.mousePosition), out hit)) {
+						if (hit.transform.gameObject.name == "Good") {
+								hit.transform.gameObject.SetActive (false);
+								totalCuts++;
+								if (totalCuts == 1)
+										line1.SetActive (true);
+								else if (totalCuts == 2)
+										line2.SetActive (true);
+								else
+										line3.SetActive (true);
+								if (totalCuts == 3) {
+										goodClick ();
+										StartCoroutine ("callCut");
+								} else
+										StartCoroutine ("goodClick2");
+						}
+						if (hit.transform.gameObject.name == "Bad")
+								StartCoroutine ("badClick");
+				}
+			}
+		}
 
 
 		IEnumerator badClick ()

@@ -40,12 +40,41 @@ public class Cuts3 : MonoBehaviour
 		clickBlock.SetActive (false);
 	}
 	
+	void Update ()
+	{
+		v3 = Input.mousePosition;
+		v3 = Camera.main.ScreenToWorldPoint (v3);
+		
+		if (Input.GetMouseButtonDown (0)) {
+			RaycastHit hit = new RaycastHit ();
+			if (Physics.Raycast (Camera.main.ScreenPointToRay (Input.mousePosition), out hit)) {
+				if (hit.transform.gameObject.name == "Good") {
+					hit.transform.gameObject.SetActive (false);
+					totalCuts++;
+					if (totalCuts == 1)
+						line1.SetActive (true);
+					else if (totalCuts == 2)
+						line2.SetActive (true);
+					else if (totalCuts == 3)
+						line3.SetActive (true);
+					else
+						line4.SetActive (true);
+					if (totalCuts == 4) {
+						goodClick ();
+						StartCoroutine ("callCut");
+					} else
+						StartCoroutine ("goodClick2");
+				}
+				if (hit.transform.gameObject.name == "Bad")
+					StartCoroutine ("badClick");
+			}
+		}
+	}
 	
 	
 	IEnumerator badClick ()
 	{
 		clickBlock.SetActive (true);
-		// The mark uses v3.x, which this class never assigns, so it stays at its default.
 		Transform bL = (Transform)Instantiate (badLine, new Vector3 (v3.x, 0.29f, -6), Quaternion.identity);
 		bL.transform.parent = xes.transform;
 		

@@ -51,6 +51,7 @@ public class DragFish3 : MonoBehaviour
 
         logas = GameObject.Find("GameLogo") as GameObject;
         varleAudio = varle.GetComponents<AudioSource>();
+        skAudio = skAudioHolder.GetComponents<AudioSource>();
 
         iTween.FadeTo(logas, 0, 1.0f);
 

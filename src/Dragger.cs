@@ -49,6 +49,30 @@ public class Dragger : MonoBehaviour
         clickBlock.active = false;
     }
     
+    public void Update()
+    {
+        v3 = Input.mousePosition;
+        v3 = Camera.main.ScreenToWorldPoint(v3);
+
+        if (Input.GetMouseButtonDown(0)) {
+            RaycastHit hit = new RaycastHit();
+            if (Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out hit)) {
+                if (hit.transform.gameObject.GetComponent<Contact>()) {
+                    isMouseDown = true;
+                    activeObjectOver = hit.transform.gameObject;
+                    activeName = activeObjectOver.name;
+                    sraige.GetComponent<Animator>().SetTrigger("Wait");
+                }
+            }
+        }
+        if (Input.GetMouseButtonUp(0) && isMouseDown) {
+            isMouseDown = false;
+            clickBlock.active = true;
+            StartCoroutine(simDrop());
+        }
+        if (isMouseDown)
+            activeObjectOver.transform.position = new Vector3(v3.x, v3.y, activeObjectOver.transform.position.z);
+    }
     
     /// <summary>
     /// Reacts only if the dragged plant is overlapping the snail; otherwise the snail stops waiting

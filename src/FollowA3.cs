@@ -102,6 +102,16 @@ public class FollowA3 : MonoBehaviour
             triggered = false;
     }
 
+    public virtual void countdown()
+    {
+        timer++;
+        if (timer == 35)
+        {
+            CancelInvoke("countdown");
+            ((A3) mainScript.GetComponent(typeof (A3))).finishGame();
+        }
+    }
+
     public virtual void Main()
     {
     }

@@ -73,6 +73,18 @@ public class FollowA4 : MonoBehaviour
             InvokeRepeating("countdown", (float) 1, (float) 1);
     }
 
+    public virtual void countdown()
+    {
+        timer++;
+        Timer progressBar = GameObject.Find("ProgressBar").GetComponent<Timer>();
+        progressBar.increase();
+        if (timer == progressBar.full)
+        {
+            CancelInvoke("countdown");
+            progressBar.finish();
+        }
+    }
+
     public virtual void Main()
     {
     }

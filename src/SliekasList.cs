@@ -4,7 +4,7 @@ using UnityEngine;
 public class SliekasList : MonoBehaviour
 {
 /// <summary>
-/// Holds a reference only; every lifecycle method here is empty.
+/// The fish: a trigger entering the worm starts its FollowDusia.sliekas.
 /// </summary>
 public GameObject mainScript;
 public void Start () {
@@ -13,6 +13,10 @@ public void Start () {
 
 public void Update () {
 
+}
+public void OnTriggerEnter (Collider col) {
+	FollowDusia followDusia = mainScript.GetComponent<FollowDusia>();
+	followDusia.StartCoroutine_Auto(followDusia.sliekas());
 }
 public void Main () {
 

@@ -53,6 +53,31 @@ public class SoundWordGame : MonoBehaviour
 		clickBlock.active = false;
 	}
 	
+	public virtual void Update()
+	{
+		v3 = Input.mousePosition;
+		v3 = Camera.main.ScreenToWorldPoint(v3);
+		
+		if (Input.GetMouseButtonDown(0))
+		{
+			RaycastHit hit = new RaycastHit();
+			if (Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out hit))
+			{
+				if (hit.transform.gameObject.name == garsazodis.name)
+				{
+					isMouseDown = true;
+					garsazodis.active = false;
+				}
+			}
+		}
+		
+		if (Input.GetMouseButtonUp(0) && isMouseDown)
+			StartCoroutine_Auto(dropObject());
+		
+		if (isMouseDown)
+			overis.transform.position = new Vector3(v3.x, v3.y, overis.transform.position.z);
+	}
+	
 	public virtual IEnumerator dropObject()
 	{
 		Debug.Log("DROPPED");

@@ -2,6 +2,7 @@ using UnityEngine;
 
 [System.Serializable]
 public class ViksrasSound : MonoBehaviour {
+	public GameObject mainScript;
 	
 	// Use this for initialization
 	void Start () {
@@ -16,5 +17,10 @@ public class ViksrasSound : MonoBehaviour {
 		// Uses the AudioSource on this object; it is played from outside, for example by an
 		// animation event.
 		audio.Play();
+	}
+	
+	public void destroyOtherScripts(){
+		mainScript.GetComponent<ToolsClicks>().removeViksras();
+		Destroy(gameObject);
 	}
 }
