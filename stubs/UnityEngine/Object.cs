@@ -110,7 +110,7 @@ namespace UnityEngine
 
         public void InvokeRepeating(string methodName, float time, float repeatRate)
         {
-            Player.invokes.Add(new Player.Invocation { owner = this, method = methodName, next = Time.time + time, rate = repeatRate });
+            Player.invokes.Add(new Player.Invocation { owner = this, method = methodName, next = Time.now + time, rate = repeatRate });
         }
 
         public void CancelInvoke(string methodName)

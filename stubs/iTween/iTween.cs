@@ -61,7 +61,7 @@ public class iTween
         tweens.RemoveAll(t => t.target == target && t.kind == kind);
         tweens.Add(new Tween
         {
-            target = target, kind = kind, args = args, created = Time.time,
+            target = target, kind = kind, args = args, created = Time.now,
             delay = Float(args, "delay", 0), time = Float(args, "time", 1), prepare = prepare, apply = apply
         });
     }
@@ -250,7 +250,7 @@ public class iTween
             if (!tweens.Contains(tw)) continue;
             if (!tw.target) { tweens.Remove(tw); continue; }
             if (!tw.target.activeInHierarchy) continue;
-            double elapsed = Time.time - tw.created - tw.delay;
+            double elapsed = Time.now - tw.created - tw.delay;
             if (elapsed < -1e-6) continue;
             if (!tw.started)
             {
