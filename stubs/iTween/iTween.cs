@@ -80,6 +80,8 @@ public class iTween
         Add(target, "move", args, () =>
         {
             from = GetPos(target, local);
+            // As iTween's default movetopath: away from the path's start, go there first.
+            if (path != null && (path[0] - from).magnitude > 1e-4f) path = new[] { from }.Concat(path).ToArray();
             if (path != null) return PathLength(path);
             to = Override(args, from, "position");
             return (to - from).magnitude;
