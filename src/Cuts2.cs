@@ -108,6 +108,7 @@ public class Cuts2 : MonoBehaviour
 	/// </summary>
 	IEnumerator callCut ()
 	{
+		clickBlock.SetActive (true);
 
 		for (int i = xes.transform.childCount-1; i>=0; i--)
 		{

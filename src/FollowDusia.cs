@@ -108,7 +108,7 @@ public class FollowDusia : MonoBehaviour
             varleAudio[3].Play();
 
             yield return new WaitForSeconds(7);
-            iTween.FadeTo(logas, 0, 1.0f);
+            iTween.FadeTo(logas, 1, 1.0f);
             yield return new WaitForSeconds(2);
             // Loads scene 19 by build index, so it depends on the build order.
             Application.LoadLevel(19);
