@@ -63,7 +63,7 @@ namespace UnityEngine
             Input.NextFrame();
             foreach (MonoBehaviour b in Behaviours().Where(b => !b.started).ToList())
             {
-                if (!Runs(b) || b.started) continue;
+                if (!Runs(b)) continue;
                 b.started = true;
                 Send(b, "Start");
             }
