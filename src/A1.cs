@@ -90,6 +90,9 @@ yield return new WaitForSeconds(3);
 }
 public IEnumerator winThis () {
 	yield return new WaitForSeconds (5);
+	iTween.FadeTo(logas, 1, 1);
+	yield return new WaitForSeconds (2);
+	Application.LoadLevel(14);
 }
 
 public void Main () {

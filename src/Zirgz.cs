@@ -72,7 +72,7 @@ public class Zirgz : MonoBehaviour{
 		// After index 14 it wraps to 0 and keeps looping only while "Muses" still has children;
 		// otherwise the catch loop stops.
 		if(catchWhich > 14) {
-			if(GameObject.Find("Muses").transform.childCount > 0) {
+			if(muses.transform.childCount > 0) {
 				catchWhich = 0;
 				StartCoroutine(catchFly());
 			}

@@ -84,13 +84,16 @@ public class PondTests
         Assert.False(fish[3].Playing(0));
         Player.Run(10);
         Assert.NotEqual(start[3], fish[3].transform.position);
-        Player.Run(20);
+        Player.Run(16);
         Assert.All(fish, f => Assert.Equal(At(0, 2, -1), f.transform.position));
         Assert.All(fish, f => Assert.True(f.Playing(0)));
         Assert.Equal(1, slide.transform.localScale.x, 1);
+        Assert.Equal(1, Alpha("GameLogo"));
+        Assert.Equal(-1, Application.loadedLevel);
         float full = slide.transform.localScale.x;
         Player.Run(3);
         Assert.Equal(full, slide.transform.localScale.x);
+        Assert.Equal(14, Application.loadedLevel);
     }
 
     [Fact]
@@ -470,5 +473,21 @@ public class PondTests
         GameObject fresh = GameObject.Find("Muses(Clone)");
         Assert.Equal(14, fresh.transform.childCount);
         Assert.True(GameObject.Find("Muses(Clone)/Muse12"));
+
+        // The fresh round: six fed, five caught, Muse12 held while the dragonfly looks for it; it
+        // passes Muse14, wraps and takes Muse12 as its sixth.
+        for (int i = 1; i <= 6; i++) Host.Drag(GameObject.Find("Muse" + i), game.varle.transform.position);
+        for (int f = 0; f < 1000 && GameObject.Find("Muse11"); f++) Player.Frame();
+        GameObject held = GameObject.Find("Muse12");
+        Host.MouseAt(held.transform.position);
+        Player.Frame();
+        Input.SetMouseButton(0, true);
+        Player.Run(2.5f);
+        Input.SetMouseButton(0, false);
+        Player.Frame();
+        Assert.Equal(11, GameObject.Find("LaumEatSound").audio.playCount);
+        Player.Run(8);
+        Assert.False(held);
+        Assert.Equal(12, GameObject.Find("LaumEatSound").audio.playCount);
     }
 }
