@@ -144,6 +144,9 @@ public class FollowDusia : MonoBehaviour
 
     public virtual IEnumerator restartGame()
     {
-        yield break;
+        isFollowing = false;
+        iTween.FadeTo(logas, 1, 1.0f);
+        yield return new WaitForSeconds(2);
+        Application.LoadLevel(Application.loadedLevel);
     }
 }

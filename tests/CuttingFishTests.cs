@@ -371,9 +371,18 @@ public class CuttingFishTests
     [Fact]
     public void BubbleRunningOutSendsTheFishOffAndAfterAWinDoesNotWinAgain()
     {
-        FollowDusia fish = WormLevel(1, 0, 5, out _, out _, out _);
+        FollowDusia fish = WormLevel(1, 0, 5, out _, out GameObject logo, out _);
+        fish.moveSpeed = 2;
+        Application.loadedLevel = 7;
         Player.Run(55);
         Assert.Equal(-4.617, fish.transform.position.x, 0.05);
+        Host.MouseAt(new Vector3(3, 0, 0));
+        Player.Run(1.5f);
+        Assert.Equal(-4.617, fish.transform.position.x, 0.05);
+        Assert.Equal(1, Alpha(logo));
+        Player.Run(0.6f);
+        Assert.Equal(7, Application.loadedLevel);
+        Assert.False(GameObject.Find("dusia"));
 
         fish = WormLevel(6, -2.7f, 1, out GameObject varle, out _, out _);
         fish.moveSpeed = 2;
