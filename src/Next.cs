@@ -25,7 +25,9 @@ public class Next : MonoBehaviour
 		// Acts only on the first click; levelState then becomes 2, so later clicks do nothing.
 		if (levelState == 1)
 		{
-			((CoversControll) GameObject.Find("Covers").GetComponent(typeof(CoversControll))).AllDone();
+			// Covers is hidden, so not found, when CamZoomer has already run AllDone.
+			if (GameObject.Find("Covers"))
+				((CoversControll) GameObject.Find("Covers").GetComponent(typeof(CoversControll))).AllDone();
 			((ToolController) GameObject.Find("ToolController").GetComponent(typeof(ToolController))).tool = "none";
 			borders1.active = false;
 			dropdown1.active = false;

@@ -208,6 +208,13 @@ public class MenuTests
         Assert.False(home.borders.active);
         Assert.True(home.dropDown1.active);
         Assert.Equal("2 Lygis", home.levelNote.guiText.text);
+
+        Host.Click(home.next);
+        Assert.False(home.dropDown1.active);
+        Assert.True(home.dropDown2.active);
+        Assert.Equal("Interaktyvus lygis", home.levelNote.guiText.text);
+        Assert.True(home.rain.active);
+        Assert.False(home.next.active);
     }
 
     [Fact]
