@@ -163,7 +163,6 @@ public class SceneLifeTests
         voice.GetComponent<PlayStopSounds>().playSound();
         Assert.True(voice.Playing(0));
         Assert.Equal(voice.GetComponents<AudioSource>(), fader.allAudioSources);
-        fader.FadeAllAudio();
     }
 
     class Close : System.Collections.Generic.IEqualityComparer<float>
