@@ -82,6 +82,9 @@ public class DragFish : MonoBehaviour
 
     public virtual IEnumerator dropObj()
     {
+        // The dropped fish and its start, kept for the waits below while another fish may be grabbed.
+        GameObject dragObj = this.dragObj;
+        Vector3 startPos = this.startPos;
         // collidingWith is the name of the last trigger entered, or empty after leaving one, so a
         // drop outside both groups snaps back.
         string collidingWith = ((dragObj.GetComponent("FishSwim") as FishSwim).collidingWith as string);

@@ -76,6 +76,9 @@ public class DragFish2 : MonoBehaviour
 
     public virtual IEnumerator dropObj()
     {
+        // The dropped fish and its start, kept for the waits below while another fish may be grabbed.
+        GameObject dragObj = this.dragObj;
+        Vector3 startPos = this.startPos;
         string collidingWith = ((dragObj.GetComponent("FishSwim") as FishSwim).collidingWith as string);
         int type = (dragObj.GetComponent("FishSwim") as FishSwim).type;
 

@@ -153,9 +153,10 @@ public class CuttingFishTests
         GameObject stage = Host.Make("Lenteles");
         foreach (string side in new[] { "Left", "Right" })
         {
-            GameObject board = Child(side, stage, side == "Left" ? -5 : 5, 1);
-            Child(side + "Win", board, 0, 0, "Score").Box();
-            Child(side + "Fail", board, 0, 1.5f, "Score").Box();
+            float x = side == "Left" ? -5 : 5;
+            GameObject board = Child(side, stage, x, 1);
+            Child(side + "Win", board, x, 1, "Score").Box();
+            Child(side + "Fail", board, x, 2.5f, "Score").Box();
         }
         next = Hidden(Host.Make("Script2"));
         DragFish2 drag2 = next.AddComponent<DragFish2>();
@@ -166,6 +167,7 @@ public class CuttingFishTests
         (boards.varle, boards.lenteles2, boards.nextScript, boards.clickBlock) = (varle, Hidden(Host.Make("lenteles2")), next, clickBlock);
         boards.nextFishes = Hidden(Host.Make("Zuvys2"));
         Fish("Zuvis2", 0, 0, 2, boards.nextFishes);
+        Fish("Zuvis3", 0, 0, 4, boards.nextFishes);
         return stage;
     }
 
@@ -173,7 +175,7 @@ public class CuttingFishTests
     public void FishSortedIntoGroupsThenCountedAndMoved()
     {
         GameObject stage = FishLevel(out GameObject varle, out GameObject clickBlock, out GameObject next);
-        FishSwim fish = Fish("Zuvis0", 0, 0, 2);
+        FishSwim fish = Fish("Zuvis0", 0, 0, 2), other = Fish("Zuvis8", 0, 0, 4);
         float lowest = 0, highest = 0;
         for (int i = 0; i < 1050; i++)
         {
@@ -186,6 +188,7 @@ public class CuttingFishTests
         Assert.False(clickBlock.active);
 
         Host.Drag(fish.gameObject, new Vector3(-5, -3, 0));
+        Host.Click(other.gameObject);
         Player.Run(1);
         Assert.True(GameObject.Find("GoodSound").Playing(0));
         Assert.Equal("Correct", Last(varle));
@@ -194,6 +197,7 @@ public class CuttingFishTests
         Assert.Equal(2, Plays(varle, 1));
         Player.Run(3);
         Assert.False(fish.gameObject.active);
+        Assert.True(other.gameObject.active);
         Assert.False(clickBlock.active);
 
         Host.Click(GameObject.Find("LeftWin"));
@@ -210,9 +214,11 @@ public class CuttingFishTests
         Player.Run(19.6f);
         Assert.False(clickBlock.active);
         Host.Drag(fish2, new Vector3(-5, -3, 0));
+        Host.Click(GameObject.Find("Zuvis3"));
         Assert.Equal((10, 7), (drag2.fishes1, drag2.fishes2));
         Player.Run(5);
         Assert.False(fish2.active);
+        Assert.True(GameObject.Find("Zuvis3"));
         Assert.False(drag2.lentLeft.active);
         Assert.True(drag2.lentRight.active);
 
@@ -250,9 +256,10 @@ public class CuttingFishTests
     public void FishInTheWrongGroupOrInNoGroupGoesBackAndAFailBoardIsAFail()
     {
         FishLevel(out GameObject varle, out GameObject clickBlock, out _);
-        FishSwim fish = Fish("Zuvis1", 1, 0, 2);
+        FishSwim fish = Fish("Zuvis1", 1, 0, 2), other = Fish("Zuvis0", 0, 0, 4);
         Player.Run(15.6f);
         Host.Drag(fish.gameObject, new Vector3(-5, -3, 0));
+        Host.Click(other.gameObject);
         Player.Run(1);
         Assert.True(GameObject.Find("BadSound").Playing(0));
         Assert.Equal("Fail", Last(varle));
