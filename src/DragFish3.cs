@@ -46,8 +46,8 @@ public class DragFish3 : MonoBehaviour
     {
         this.setArrays();
 
-        // Slot 10 on the left is marked free even though setArrays filled it.
-        leftFishes[9] = 0;
+        // Slot 10 on the left holds a fish, as setArrays set it.
+        leftFishes[9] = 1;
 
         logas = GameObject.Find("GameLogo") as GameObject;
         varleAudio = varle.GetComponents<AudioSource>();

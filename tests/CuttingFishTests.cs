@@ -247,7 +247,7 @@ public class CuttingFishTests
         Host.Drag(left.gameObject, new Vector3(-5, -3, 0));
         Assert.Equal(new Vector3(-4, 1.45f, 0), left.transform.position);
         Host.Drag(right.gameObject, new Vector3(-5, -3, 0));
-        Assert.Equal(new Vector3(-4, 2.8f - 10 * 0.45f, -3), right.transform.position);
+        Assert.Equal(new Vector3(-3, 2.8f - 0.45f, -3), right.transform.position);
         Assert.Equal(new[] { digits[1], digits[1], digits[10], digits[9] }, counters.SelectMany(c => new[] { c.nrL, c.nrR }).Select(n => n.GetComponent<SpriteRenderer>().sprite));
         Assert.Equal(1, Plays(drag3.skAudioHolder, 10));
     }
