@@ -331,7 +331,10 @@ public class TrashSortGame : MonoBehaviour
 		firstGood = false;
 		
 		yield return new WaitForSeconds(7.5f);
-		clickBlock.active = false;
+		if (objTotal == 0)
+			StartCoroutine_Auto(manageFinish());
+		else
+			clickBlock.active = false;
 	}
 	
 	public virtual IEnumerator handleGood()

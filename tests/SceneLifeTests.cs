@@ -45,6 +45,19 @@ public class SceneLifeTests
         Assert.True(frog.Playing(5));
         Player.Run(10);
         Assert.Equal(19, Application.loadedLevel);
+
+        // The worms' first food as the last item left also wins.
+        Host.NewScene();
+        level = TrashSortLevel.Build();
+        level.game.objTotal = 1;
+        worms = Host.Make("OKlervos", -6, -1, 0, "Konteineris").Box(2, 2, 10);
+        TrashSortLevel.Item("OKobuolys", -6, 3.5f);
+        Player.Run(35);
+        TrashSortLevel.Drag(GameObject.Find("OKobuolys"), worms);
+        Player.Run(8.6f);
+        Assert.Equal("Win", level.varle.Triggers()[^1]);
+        Player.Run(10);
+        Assert.Equal(19, Application.loadedLevel);
     }
 
     [Fact]
