@@ -117,7 +117,14 @@ public class FollowDusia : MonoBehaviour
 
     public virtual IEnumerator airOut()
     {
-        this.swimToSide();
+        // Ends the game as a win does: the fish is no longer steered and the worm no longer wins,
+        // and once the worm has won the bubble running out does nothing.
+        if (!hasEnded)
+        {
+            hasEnded = true;
+            isFollowing = false;
+            this.swimToSide();
+        }
         yield return new WaitForSeconds(2);
     }
 

@@ -376,13 +376,14 @@ public class CuttingFishTests
     }
 
     [Fact]
-    public void BubbleRunningOutSendsTheFishOffAndAfterAWinDoesNotWinAgain()
+    public void BubbleRunningOutSendsTheFishOffPastTheWormAndAfterAWinDoesNothing()
     {
-        FollowDusia fish = WormLevel(1, 0, 5, out _, out GameObject logo, out _);
+        FollowDusia fish = WormLevel(1, -2.7f, -3, out GameObject varle, out GameObject logo, out _);
         fish.moveSpeed = 2;
         Application.loadedLevel = 7;
         Player.Run(55);
         Assert.Equal(-4.617, fish.transform.position.x, 0.05);
+        Assert.Equal(new[] { "Intro" }, varle.Triggers());
         Host.MouseAt(new Vector3(3, 0, 0));
         Player.Run(1.5f);
         Assert.Equal(-4.617, fish.transform.position.x, 0.05);
@@ -391,12 +392,12 @@ public class CuttingFishTests
         Assert.Equal(7, Application.loadedLevel);
         Assert.False(GameObject.Find("dusia"));
 
-        fish = WormLevel(6, -2.7f, 1, out GameObject varle, out _, out _);
+        fish = WormLevel(6, -2.7f, 1, out varle, out _, out _);
         fish.moveSpeed = 2;
         Player.Run(46);
         Host.MouseAt(new Vector3(1, -2.7f, 0));
         Player.Run(9.5f);
-        Assert.Equal(-4.617f, fish.transform.position.x, 3);
+        Assert.Equal(2.2f, fish.transform.position.x, 3);
         Assert.Equal(new[] { "Intro", "Win" }, varle.Triggers());
         Assert.Equal(1, Plays(fish.gameObject, 0));
         Player.Run(3);
