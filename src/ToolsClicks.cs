@@ -79,7 +79,8 @@ public class ToolsClicks : MonoBehaviour {
 		if (Input.GetMouseButtonDown(0)){
 			
 			RaycastHit clickHit;
-			if (Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out clickHit)){
+			// A click caught by clickBlocker itself is no game click.
+			if (Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out clickHit) && clickHit.transform.gameObject != clickBlocker){
 					// checkHit is started as a coroutine so the state change runs on the next
 					// frame rather than inside this input check.
 					StartCoroutine( checkHit(clickHit.transform.gameObject) );
@@ -99,8 +100,9 @@ public class ToolsClicks : MonoBehaviour {
 	
 	
 	public void checkGameState(string objName){
-		// Set before the switch; any branch that starts no coroutine must clear it itself, or
-		// clicks stay blocked.
+		// Set before the switch; a click that no branch takes puts it back as it was, so clicks
+		// do not stay blocked.
+		bool wasBlocked = clickBlocker.active;
 		clickBlocker.active = true;
 		switch (currentState){
 		
@@ -136,6 +138,7 @@ public class ToolsClicks : MonoBehaviour {
 				{
 					StartCoroutine(soundBad());
 				}
+				else clickBlocker.active = wasBlocked;
 				
 				break;
 		
@@ -156,6 +159,7 @@ public class ToolsClicks : MonoBehaviour {
 					StartCoroutine(soundGood());
 					StartCoroutine( soundPaaugo() );
 				}
+				else clickBlocker.active = wasBlocked;
 				
 				break;
 		
@@ -173,6 +177,7 @@ public class ToolsClicks : MonoBehaviour {
 				{
 					StartCoroutine(soundBad());
 				}
+				else clickBlocker.active = wasBlocked;
 				break;
 		
 		//______________________________________________________________________________________
@@ -195,14 +200,15 @@ public class ToolsClicks : MonoBehaviour {
 					currentState = 20;
 					StartCoroutine( soundDziusta() );
 				}
+				else clickBlocker.active = wasBlocked;
 			break;
 			
 			//______________________________________________________________________________________
 			
 		case 30:
 			// Drugelis does not change the state here; 30 moves to 31 only when all caterpillars
-			// are gone in removeViksras.
-			if (objName == "Drugelis")
+			// are gone in removeViksras. Once the caterpillars are out, Drugelis is ignored.
+			if (objName == "Drugelis" && !viksrai.active)
 				{
 					drugelis.GetComponent<Animator>().SetTrigger("Demo");
 					StartCoroutine(viksraiGo());
@@ -216,6 +222,7 @@ public class ToolsClicks : MonoBehaviour {
 					currentState = 40;
 					StartCoroutine( soundBee() );
 				}
+				else clickBlocker.active = wasBlocked;
 			break;
 			
 			//______________________________________________________________________________________
@@ -230,11 +237,11 @@ public class ToolsClicks : MonoBehaviour {
 					iTween.MoveTo( oras, new Hashtable { { "time", 3 }, { "y", (oras.transform.position.y - 2) }, { "easetype", "easeInOutCubic" } } );
 					iTween.MoveTo( gyviai, new Hashtable { { "time", 3 }, { "y", (gyviai.transform.position.y +2) }, { "easetype", "easeInOutCubic" } } );
 				}
-			else if (objName == "Drugelis")
+			else
 				{
-					// A repeated Drugelis click is ignored, so the blocker is cleared here
-					// directly.
-					clickBlocker.active = false;
+					// Any other click, a repeated Drugelis too, is ignored, so the blocker is
+					// put back here directly.
+					clickBlocker.active = wasBlocked;
 				}
 			break;
 			
@@ -242,15 +249,15 @@ public class ToolsClicks : MonoBehaviour {
 			//______________________________________________________________________________________
 			
 		case 40:
-			if (objName == "Drugelis")
+			if (objName == "Drugelis" && !viksrai.active)
 				{
 					drugelis.GetComponent<Animator>().SetTrigger("Demo");
 					StartCoroutine(viksraiGo());
 					StartCoroutine( soundViksrai() );
 				}
-				else if (objName == "Bite")
+				else
 				{
-					clickBlocker.active = false;
+					clickBlocker.active = wasBlocked;
 				}
 			break;
 			
@@ -266,6 +273,12 @@ public class ToolsClicks : MonoBehaviour {
 				{
 					StartCoroutine (manageZemuoge(1, 2.5f));
 					BroadcastMessage("BerryFadeIn");
+				}
+			else
+				{
+					// Only sun or rain grows the berries.
+					clickBlocker.active = wasBlocked;
+					break;
 				}
 				
 				timesGrown++;
@@ -283,9 +296,10 @@ public class ToolsClicks : MonoBehaviour {
 			
 			
 			
-			// Once in 51 the blocker set above is never cleared here; playFinish clears it and
-			// shows the berries.
+			// Once in 51 a click only puts the blocker back; playFinish clears it and shows the
+			// berries.
 			case 51: Debug.Log("THAT IS ALL FOLKS!");
+				clickBlocker.active = wasBlocked;
 			break;
 			
 		}

@@ -201,8 +201,7 @@ public class WordsGardenTests
         }
     }
 
-    // The strawberry level. Caterpillars and berries stand in front of clickBlocker: a click on them
-    // leaves it on (no branch of checkGameState takes their names), so behind it no second click would land.
+    // The strawberry level. Caterpillars and berries stand in front of clickBlocker.
     class Garden
     {
         public ToolsClicks game;
@@ -263,6 +262,8 @@ public class WordsGardenTests
         var garden = new Garden();
         ToolsClicks game = garden.game;
         Assert.True(garden.block.active);
+        garden.Click("Saule", 0);
+        Assert.DoesNotContain("Bad", garden.frog.Triggers());
         Player.Run(0.3f);
         Assert.False(garden.block.active);
         garden.Click("Saule", 0);
@@ -273,6 +274,7 @@ public class WordsGardenTests
         garden.Click("Lietus", 7.6f);
         Assert.Equal(11, game.currentState);
         Assert.Equal(new[] { "Good" }, garden.strawberry.Triggers());
+        garden.Click("Bite", 0);
         garden.Click("Saule", 7.6f);
         Assert.Equal(21, game.currentState);
         garden.Click("Lietus", 16.1f);
@@ -281,6 +283,10 @@ public class WordsGardenTests
         garden.Click("Drugelis", 26.1f);
         Assert.True(garden.viksrai.active);
         Assert.Equal(new[] { "Show" }, garden.viksrai.Triggers());
+        float y = game.gyviai.transform.position.y;
+        garden.Click("Drugelis", 3.1f);
+        Assert.Equal(y, game.gyviai.transform.position.y);
+        Assert.False(garden.block.active);
         for (int i = 0; i < 4; i++) garden.Click("viksras" + i, 0.1f);
         Assert.False(garden.viksrai);
         Assert.Equal(31, game.currentState);
@@ -288,6 +294,8 @@ public class WordsGardenTests
         Assert.False(garden.block.active);
         garden.Click("Bite", 24.1f);
         Assert.Equal(41, game.currentState);
+        garden.Click("Drugelis", 0);
+        Assert.Equal(0, game.timesGrown);
         Assert.Equal(1, garden.berries[0].color.a);
         garden.Click("Lietus", 11.7f);
         Assert.Equal("Finish1", garden.turtle.Triggers()[^1]);
@@ -300,6 +308,8 @@ public class WordsGardenTests
         Assert.Equal("Finish3", garden.turtle.Triggers()[^1]);
         Assert.Equal((0f, 1f), (garden.berries[2].color.a, garden.berries[3].color.a), new Near());
         Assert.True(garden.uogos.All(u => u.active));
+        garden.Click("Saule", 0);
+        Assert.False(garden.block.active);
 
         Host.Drag(garden.uogos[1], new Vector3(4, -1, 0));
         Assert.Equal(new Vector3(0, -4, -6), garden.uogos[1].transform.position);
