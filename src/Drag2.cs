@@ -111,7 +111,8 @@ public class Drag2 : MonoBehaviour {
 		((Animator) varle.GetComponent(typeof(Animator))).SetTrigger("Lelija");
 		varleAudio[5].Play();
 		yield return new WaitForSeconds(2.5f);
-		audioScript.isPlaying = false;
+		// Once the round has ended, the ending keeps the lily blocked.
+		if (!hasEnded) audioScript.isPlaying = false;
 	}
 	
 	public virtual IEnumerator  startSraigeTimer (){

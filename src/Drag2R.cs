@@ -100,7 +100,8 @@ public class Drag2R : MonoBehaviour {
 		// Assumes the frog has at least six AudioSources; index 5 is the lily sound.
 		varleAudio[5].Play();
 		yield return new WaitForSeconds(2.5f);
-		audioScript.isPlaying = false;
+		// Once the round has ended, the ending keeps the lily blocked.
+		if (!hasEnded) audioScript.isPlaying = false;
 	}
 
 	public IEnumerator startSraigeTimer(){

@@ -29,8 +29,8 @@ public class GameStarter : MonoBehaviour {
 		if (Input.GetMouseButtonDown(0)){
 			RaycastHit hit =new RaycastHit();
 			if (Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out hit)){			
-				// Matched by name, not tag; repeated taps during the one second wait start
-				// startGame again.
+				// Matched by name, not tag; startGame turns this script off, so repeated taps
+				// during the one second wait do not start it again.
 				if (hit.transform.gameObject.name == "Svilpukas")
 					StartCoroutine(startGame(hit.transform.gameObject));	
 			}
@@ -44,6 +44,7 @@ public class GameStarter : MonoBehaviour {
 	}
 	
 	public IEnumerator startGame(GameObject svilpukas){
+		enabled = false;
 		svilpukas.audio.Play();
 		svilpukas.GetComponent<Animator>().SetTrigger("Up");
 		yield return new WaitForSeconds(1);

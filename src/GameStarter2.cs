@@ -29,8 +29,8 @@ public class GameStarter2 : MonoBehaviour {
 		if (Input.GetMouseButtonDown(0)){
 			RaycastHit hit =new RaycastHit();
 			if (Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out hit)){			
-				// Any tap on the object named "Svilpukas" starts the race; repeated taps before
-				// deactivation can start it more than once.
+				// Any tap on the object named "Svilpukas" starts the race; startGame turns this
+				// script off, so repeated taps start it only once.
 				if (hit.transform.gameObject.name == "Svilpukas")
 					StartCoroutine(startGame(hit.transform.gameObject));	
 			}
@@ -45,6 +45,7 @@ public class GameStarter2 : MonoBehaviour {
 
 	
 	public IEnumerator startGame(GameObject svilpukas){
+		enabled = false;
 		svilpukas.audio.Play();
 		svilpukas.GetComponent<Animator>().SetTrigger("Up");
 		yield return new WaitForSeconds(1);

@@ -40,8 +40,8 @@ public class GameStarter2R : MonoBehaviour
 						if (hit.transform.gameObject.name == "Svilpukas") {
 					
 								// A click that lands on "Svilpukas" is the only thing that starts
-								// the scene. Each click starts another coroutine until this object
-								// deactivates itself.
+								// the scene. startGame turns this script off, so only the first
+								// such click starts it.
 								StartCoroutine (startGame (hit.transform.gameObject));
 
 
@@ -64,6 +64,7 @@ public class GameStarter2R : MonoBehaviour
 	/// </summary>
 	IEnumerator startGame (GameObject svilpukas)
 	{
+		this.enabled = false;
 		svilpukas.audio.Play ();
 		svilpukas.GetComponent<Animator> ().SetTrigger ("Up");
 		yield return new WaitForSeconds (1);

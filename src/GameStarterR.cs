@@ -39,8 +39,8 @@ public class GameStarterR : MonoBehaviour
 				
 				if (hit.transform.gameObject.name == "Svilpukas") {
 					
-					// Only a hit on an object named exactly "Svilpukas" counts. Until this object
-					// deactivates, every such click starts a new startGame coroutine.
+					// Only a hit on an object named exactly "Svilpukas" counts. startGame turns
+					// this script off, so only the first such click starts it.
 					StartCoroutine (startGame (hit.transform.gameObject));
 					
 					
@@ -64,6 +64,7 @@ public class GameStarterR : MonoBehaviour
 	/// </summary>
 	IEnumerator startGame (GameObject svilpukas)
 	{
+		this.enabled = false;
 		svilpukas.audio.Play ();
 		svilpukas.GetComponent<Animator> ().SetTrigger ("Up");
 		yield return new WaitForSeconds (1);
