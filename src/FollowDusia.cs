@@ -151,7 +151,6 @@ public class FollowDusia : MonoBehaviour
 
     public virtual IEnumerator restartGame()
     {
-        isFollowing = false;
         iTween.FadeTo(logas, 1, 1.0f);
         yield return new WaitForSeconds(2);
         Application.LoadLevel(Application.loadedLevel);
