@@ -8,7 +8,7 @@ using System.Collections;
 public class AnciukasStop : MonoBehaviour
 {
 	
-	public bool momIsHere = new bool();
+	public bool momIsHere;
 	
 	public GameObject anciukas;
 	public GameObject antis;
@@ -30,16 +30,16 @@ public class AnciukasStop : MonoBehaviour
 	{
 		if (momIsHere)
 		{
-			((Animator) gameObject.GetComponent(typeof(Animator))).SetTrigger("Stahp");
+			gameObject.GetComponent<Animator>().SetTrigger("Stahp");
 			ripple.active = false;
 			
-			yield return new WaitForSeconds(((float) 1));
+			yield return new WaitForSeconds(1);
 			
-			((Animator) anciukas.GetComponent(typeof(Animator))).SetTrigger("Hug");
+			anciukas.GetComponent<Animator>().SetTrigger("Hug");
 			
-			yield return new WaitForSeconds(((float) 2));
+			yield return new WaitForSeconds(2);
 			
-			((Animator) antis.GetComponent(typeof(Animator))).SetTrigger("Sleep");
+			antis.GetComponent<Animator>().SetTrigger("Sleep");
 		}
 	}
 }

@@ -1,5 +1,9 @@
+using UnityEngine;
+using UnityScript.Lang;
+using System.Collections;
+
 [System.Serializable]
-public class AnimateChild : UnityEngine.MonoBehaviour
+public class AnimateChild : MonoBehaviour
 {
     public AnimateChild() {}
     public virtual void Start() {}
@@ -9,13 +13,13 @@ public class AnimateChild : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void ratilai()
     {
-        System.Collections.IEnumerator enumerator = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(this.transform);
+        IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(this.transform);
         while (enumerator.MoveNext())
         {
-            UnityEngine.Transform child = ((UnityEngine.Transform)enumerator.Current);
-            ((UnityEngine.Animator)(object)child.GetComponent(typeof(UnityEngine.Animator))).SetTrigger("Ratilai");
+            Transform child = (Transform)enumerator.Current;
+            child.GetComponent<Animator>().SetTrigger("Ratilai");
             // Writes the child back to the enumerator, as UnityScript iteration requires.
-            UnityScript.Lang.UnityRuntimeServices.Update(enumerator, child);
+            UnityRuntimeServices.Update(enumerator, child);
         }
     }
 }

@@ -11,7 +11,7 @@ public class FadeAudio : MonoBehaviour
 	public virtual void Start()
 	{
 		// Takes a snapshot at Start, so sources created later are not included.
-		allAudioSources = (AudioSource[]) (object)FindObjectsOfType(typeof(AudioSource)) as AudioSource[];
+		allAudioSources = (AudioSource[]) FindObjectsOfType(typeof(AudioSource));
 	}
 	public virtual void Update()
 	{

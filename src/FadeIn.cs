@@ -11,7 +11,7 @@ public class FadeIn : MonoBehaviour
 	{
 		// Creates the overlay and fades in from full black over 0.25 s.
 		iTween.CameraFadeAdd();
-		iTween.CameraFadeFrom(iTween.Hash(new object[]{"amount", 1, "time", 0.25f}));
+		iTween.CameraFadeFrom(iTween.Hash("amount", 1, "time", 0.25f));
 	}
 	public virtual void Update()
 	{

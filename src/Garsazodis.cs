@@ -8,7 +8,7 @@ using System.Collections;
 public class Garsazodis : MonoBehaviour
 {
 	
-	public int whichOne = new int();
+	public int whichOne;
 	public Material[] myMaterials;
 	
 	public virtual IEnumerator Start()

@@ -1,6 +1,4 @@
 using System;
-using Boo.Lang;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>
@@ -38,7 +36,7 @@ public class LelijaSwim : MonoBehaviour
         position.x = -12;
         gameObject.transform.position = position;
         iTween.MoveTo(gameObject,
-            iTween.Hash(new object[] {"x", 12, "time", 40, "easeType", "Linear", "oncomplete", "moveLeft"}));
+            iTween.Hash("x", 12, "time", 40, "easeType", "Linear", "oncomplete", "moveLeft"));
     }
 
     public virtual void moveCenter()
@@ -47,7 +45,7 @@ public class LelijaSwim : MonoBehaviour
         position.x = -12;
         gameObject.transform.position = position;
         iTween.MoveTo(gameObject,
-            iTween.Hash(new object[] {"x", 12, "time", 40, "easeType", "Linear", "oncomplete", "moveCenter"}));
+            iTween.Hash("x", 12, "time", 40, "easeType", "Linear", "oncomplete", "moveCenter"));
     }
 
     public virtual void moveRight()
@@ -56,7 +54,7 @@ public class LelijaSwim : MonoBehaviour
         position.x = -12;
         gameObject.transform.position = position;
         iTween.MoveTo(gameObject,
-            iTween.Hash(new object[] {"x", 12, "time", 40, "easeType", "Linear", "oncomplete", "moveRight"}));
+            iTween.Hash("x", 12, "time", 40, "easeType", "Linear", "oncomplete", "moveRight"));
     }
 
     /// <summary>
@@ -66,7 +64,7 @@ public class LelijaSwim : MonoBehaviour
     public virtual void moveCenterStart()
     {
         iTween.MoveTo(gameObject,
-            iTween.Hash(new object[] {"x", 12, "time", 24, "easeType", "Linear", "oncomplete", "moveCenter"}));
+            iTween.Hash("x", 12, "time", 24, "easeType", "Linear", "oncomplete", "moveCenter"));
     }
 
     /// <summary>
@@ -75,7 +73,7 @@ public class LelijaSwim : MonoBehaviour
     public virtual void moveRightStart()
     {
         iTween.MoveTo(gameObject,
-            iTween.Hash(new object[] {"x", 12, "time", 12, "easeType", "Linear", "oncomplete", "moveRight"}));
+            iTween.Hash("x", 12, "time", 12, "easeType", "Linear", "oncomplete", "moveRight"));
     }
 
     public virtual void Main()

@@ -1,27 +1,30 @@
+using UnityEngine;
+using System.Collections;
+
 /// <summary>
 /// Runs the three-word spelling sequence. Each click must hit the letter whose number is one past
 /// currentLetter.
 /// </summary>
 [System.Serializable]
-public class Letters : UnityEngine.MonoBehaviour
+public class Letters : MonoBehaviour
 {
-    public UnityEngine.GameObject varliukasHolder;
-    public UnityEngine.GameObject varliukas;
+    public GameObject varliukasHolder;
+    public GameObject varliukas;
     /// <summary>
     /// The count of correct letters in the current word, reset to 0 between words.
     /// </summary>
     public int currentLetter;
-    public UnityEngine.GameObject varpelisSprite;
-    public UnityEngine.GameObject metaSprite;
-    public UnityEngine.GameObject rugstyneSprite;
-    public UnityEngine.GameObject clickBlock;
-    public UnityEngine.Vector3 v3;
-    public UnityEngine.GameObject varpelis;
-    public UnityEngine.GameObject meta;
-    public UnityEngine.GameObject rugstyne;
-    public UnityEngine.GameObject logas;
-    public UnityEngine.AudioSource[] varleAudio;
-    public UnityEngine.AudioSource[] varleOp;
+    public GameObject varpelisSprite;
+    public GameObject metaSprite;
+    public GameObject rugstyneSprite;
+    public GameObject clickBlock;
+    public Vector3 v3;
+    public GameObject varpelis;
+    public GameObject meta;
+    public GameObject rugstyne;
+    public GameObject logas;
+    public AudioSource[] varleAudio;
+    public AudioSource[] varleOp;
     public int currentWord;
     public int lettersNeeded;
     public Letters()
@@ -35,30 +38,30 @@ public class Letters : UnityEngine.MonoBehaviour
     /// Intro sequence. clickBlock stays active until the intro animations and speech have played,
     /// about 24 seconds in all.
     /// </summary>
-    public virtual System.Collections.IEnumerator Start()
+    public virtual IEnumerator Start()
     {
-        logas = UnityEngine.GameObject.Find("GameLogo");
-        varleAudio = varliukas.GetComponents<UnityEngine.AudioSource>();
-        varleOp = varliukasHolder.GetComponents<UnityEngine.AudioSource>();
-        iTween.FadeTo(logas, (float)0, 1f);
-        yield return new UnityEngine.WaitForSeconds((float)1);
-        ((UnityEngine.Animator)(object)this.varliukas.GetComponent(typeof(UnityEngine.Animator))).SetTrigger("Intro1");
-        varleAudio[0].Play((ulong)0);
-        yield return new UnityEngine.WaitForSeconds((float)3);
-        ((UnityEngine.Animator)(object)this.metaSprite.GetComponent(typeof(UnityEngine.Animator))).SetTrigger("Intro");
-        yield return new UnityEngine.WaitForSeconds((float)20);
+        logas = GameObject.Find("GameLogo");
+        varleAudio = varliukas.GetComponents<AudioSource>();
+        varleOp = varliukasHolder.GetComponents<AudioSource>();
+        iTween.FadeTo(logas, 0, 1f);
+        yield return new WaitForSeconds(1);
+        this.varliukas.GetComponent<Animator>().SetTrigger("Intro1");
+        varleAudio[0].Play(0);
+        yield return new WaitForSeconds(3);
+        this.metaSprite.GetComponent<Animator>().SetTrigger("Intro");
+        yield return new WaitForSeconds(20);
         clickBlock.active = false;
     }
     public virtual void Update()
     {
-        v3 = UnityEngine.Input.mousePosition;
-        v3 = UnityEngine.Camera.main.ScreenToWorldPoint(v3);
-        if (UnityEngine.Input.GetMouseButtonDown(0))
+        v3 = Input.mousePosition;
+        v3 = Camera.main.ScreenToWorldPoint(v3);
+        if (Input.GetMouseButtonDown(0))
         {
-            UnityEngine.RaycastHit clickHit = default(UnityEngine.RaycastHit);
-            if (UnityEngine.Physics.Raycast(UnityEngine.Camera.main.ScreenPointToRay(UnityEngine.Input.mousePosition), out clickHit))
+            RaycastHit clickHit = default(RaycastHit);
+            if (Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out clickHit))
             {
-                UnityEngine.Debug.Log(clickHit.transform.gameObject.name);
+                Debug.Log(clickHit.transform.gameObject.name);
                 // Clicks that land on the blocker are ignored, so input is dropped while
                 // clickBlock is active.
                 if (clickHit.transform.gameObject.name != "ClickBlock")
@@ -68,30 +71,30 @@ public class Letters : UnityEngine.MonoBehaviour
             }
         }
     }
-    public virtual System.Collections.IEnumerator checkHit(string target)
+    public virtual IEnumerator checkHit(string target)
     {
-        UnityEngine.Debug.Log("target");
+        Debug.Log("target");
         // The clicked object's name must start with a digit giving the letter's order. Otherwise
         // int.Parse throws.
-        var s = int.Parse(target.Substring(0, 1));
-        UnityEngine.Debug.Log(s);
-        if (s == this.currentLetter + 1)
+        var letterNr = int.Parse(target.Substring(0, 1));
+        Debug.Log(letterNr);
+        if (letterNr == this.currentLetter + 1)
         {
             // Block further clicks until the jump and the word animations finish.
             clickBlock.active = true;
             currentLetter = currentLetter + 1;
             // The integer Range excludes its upper bound, so this gives 0 to 6. varleOp needs at
             // least 7 sources.
-            var ss = UnityEngine.Random.Range(0, 7);
-            ((UnityEngine.Animator)(object)this.varliukas.GetComponent(typeof(UnityEngine.Animator))).SetTrigger("Jump");
-            varleOp[ss].Play();
-            yield return new UnityEngine.WaitForSeconds(0.6f);
+            var soundNr = Random.Range(0, 7);
+            this.varliukas.GetComponent<Animator>().SetTrigger("Jump");
+            varleOp[soundNr].Play();
+            yield return new WaitForSeconds(0.6f);
             if (this.currentWord == 1)
             {
-                ((UnityEngine.Animator)(object)this.varliukasHolder.GetComponent(typeof(UnityEngine.Animator))).SetTrigger("JumpM");
-                ((TextureChange)(object)this.metaSprite.GetComponent(typeof(TextureChange))).changeSprite(currentLetter);
-                ((UnityEngine.Animator)(object)this.meta.GetComponent(typeof(UnityEngine.Animator))).SetTrigger("Dip");
-                ((UnityEngine.Animator)(object)UnityEngine.GameObject.Find(Boo.Lang.Runtime.RuntimeServices.op_Addition("MRatilai", currentLetter)).GetComponent(typeof(UnityEngine.Animator))).SetTrigger("Ratilai");
+                this.varliukasHolder.GetComponent<Animator>().SetTrigger("JumpM");
+                this.metaSprite.GetComponent<TextureChange>().changeSprite(currentLetter);
+                this.meta.GetComponent<Animator>().SetTrigger("Dip");
+                GameObject.Find("MRatilai" + currentLetter).GetComponent<Animator>().SetTrigger("Ratilai");
             }
             else
             {
@@ -99,24 +102,24 @@ public class Letters : UnityEngine.MonoBehaviour
                 // name is the prefix plus the letter count, for example "RRatilai3".
                 if (this.currentWord == 2)
                 {
-                    ((UnityEngine.Animator)(object)this.varliukasHolder.GetComponent(typeof(UnityEngine.Animator))).SetTrigger("JumpR");
-                    ((TextureChange)(object)this.rugstyneSprite.GetComponent(typeof(TextureChange))).changeSprite(currentLetter);
-                    ((UnityEngine.Animator)(object)this.rugstyne.GetComponent(typeof(UnityEngine.Animator))).SetTrigger("Dip");
-                    ((UnityEngine.Animator)(object)UnityEngine.GameObject.Find(Boo.Lang.Runtime.RuntimeServices.op_Addition("RRatilai", currentLetter)).GetComponent(typeof(UnityEngine.Animator))).SetTrigger("Ratilai");
+                    this.varliukasHolder.GetComponent<Animator>().SetTrigger("JumpR");
+                    this.rugstyneSprite.GetComponent<TextureChange>().changeSprite(currentLetter);
+                    this.rugstyne.GetComponent<Animator>().SetTrigger("Dip");
+                    GameObject.Find("RRatilai" + currentLetter).GetComponent<Animator>().SetTrigger("Ratilai");
                 }
                 else
                 {
                     if (this.currentWord == 3)
                     {
-                        ((UnityEngine.Animator)(object)this.varliukasHolder.GetComponent(typeof(UnityEngine.Animator))).SetTrigger("JumpV");
-                        ((TextureChange)(object)this.varpelisSprite.GetComponent(typeof(TextureChange))).changeSprite(currentLetter);
-                        ((UnityEngine.Animator)(object)this.varpelis.GetComponent(typeof(UnityEngine.Animator))).SetTrigger("Dip");
-                        ((UnityEngine.Animator)(object)UnityEngine.GameObject.Find(Boo.Lang.Runtime.RuntimeServices.op_Addition("VRatilai", currentLetter)).GetComponent(typeof(UnityEngine.Animator))).SetTrigger("Ratilai");
+                        this.varliukasHolder.GetComponent<Animator>().SetTrigger("JumpV");
+                        this.varpelisSprite.GetComponent<TextureChange>().changeSprite(currentLetter);
+                        this.varpelis.GetComponent<Animator>().SetTrigger("Dip");
+                        GameObject.Find("VRatilai" + currentLetter).GetComponent<Animator>().SetTrigger("Ratilai");
                     }
                 }
             }
             // Wait for the letter animation before unblocking and checking for completion.
-            yield return new UnityEngine.WaitForSeconds(1.1f);
+            yield return new WaitForSeconds(1.1f);
             clickBlock.active = false;
             // Exact equality ends the word. Only the counter's increment by one per correct pick
             // brings it to this value.
@@ -129,9 +132,9 @@ public class Letters : UnityEngine.MonoBehaviour
         {
             // A wrong pick blocks input for the 3.6 seconds of the wrong-answer reaction.
             clickBlock.active = true;
-            ((UnityEngine.Animator)(object)varliukas.GetComponent(typeof(UnityEngine.Animator))).SetTrigger("Wrong");
+            varliukas.GetComponent<Animator>().SetTrigger("Wrong");
             varleAudio[1].Play();
-            yield return new UnityEngine.WaitForSeconds(3.6f);
+            yield return new WaitForSeconds(3.6f);
             clickBlock.active = false;
         }
     }
@@ -139,59 +142,59 @@ public class Letters : UnityEngine.MonoBehaviour
     /// Plays the word's outro, advances currentWord, then sets up the next word. After word 3 it
     /// loads the end scene.
     /// </summary>
-    public virtual System.Collections.IEnumerator nextLevel()
+    public virtual IEnumerator nextLevel()
     {
         clickBlock.active = true;
         if (this.currentWord == 1)
         {
-            ((UnityEngine.Animator)(object)varliukas.GetComponent(typeof(UnityEngine.Animator))).SetTrigger("Jump");
+            varliukas.GetComponent<Animator>().SetTrigger("Jump");
             varleOp[3].Play();
-            yield return new UnityEngine.WaitForSeconds(0.6f);
-            ((UnityEngine.Animator)(object)this.varliukasHolder.GetComponent(typeof(UnityEngine.Animator))).SetTrigger("JumpM");
-            ((UnityEngine.Animator)(object)metaSprite.GetComponent(typeof(UnityEngine.Animator))).SetTrigger("Outro");
-            yield return new UnityEngine.WaitForSeconds((float)2);
-            ((UnityEngine.Animator)(object)varliukas.GetComponent(typeof(UnityEngine.Animator))).SetTrigger("Win1");
+            yield return new WaitForSeconds(0.6f);
+            this.varliukasHolder.GetComponent<Animator>().SetTrigger("JumpM");
+            metaSprite.GetComponent<Animator>().SetTrigger("Outro");
+            yield return new WaitForSeconds(2);
+            varliukas.GetComponent<Animator>().SetTrigger("Win1");
             varleAudio[2].Play();
-            yield return new UnityEngine.WaitForSeconds((float)8);
+            yield return new WaitForSeconds(8);
         }
         else
         {
             if (this.currentWord == 2)
             {
-                ((UnityEngine.Animator)(object)varliukas.GetComponent(typeof(UnityEngine.Animator))).SetTrigger("Jump");
+                varliukas.GetComponent<Animator>().SetTrigger("Jump");
                 varleOp[3].Play();
-                yield return new UnityEngine.WaitForSeconds(0.6f);
-                ((UnityEngine.Animator)(object)this.varliukasHolder.GetComponent(typeof(UnityEngine.Animator))).SetTrigger("JumpR");
-                ((UnityEngine.Animator)(object)this.rugstyneSprite.GetComponent(typeof(UnityEngine.Animator))).SetTrigger("Outro");
-                yield return new UnityEngine.WaitForSeconds((float)2);
-                ((UnityEngine.Animator)(object)varliukas.GetComponent(typeof(UnityEngine.Animator))).SetTrigger("Win2");
+                yield return new WaitForSeconds(0.6f);
+                this.varliukasHolder.GetComponent<Animator>().SetTrigger("JumpR");
+                this.rugstyneSprite.GetComponent<Animator>().SetTrigger("Outro");
+                yield return new WaitForSeconds(2);
+                varliukas.GetComponent<Animator>().SetTrigger("Win2");
                 varleAudio[4].Play();
-                yield return new UnityEngine.WaitForSeconds((float)6);
+                yield return new WaitForSeconds(6);
             }
             else
             {
                 if (this.currentWord == 3)
                 {
-                    ((UnityEngine.Animator)(object)varliukas.GetComponent(typeof(UnityEngine.Animator))).SetTrigger("Jump");
+                    varliukas.GetComponent<Animator>().SetTrigger("Jump");
                     varleOp[3].Play();
-                    yield return new UnityEngine.WaitForSeconds(0.6f);
-                    ((UnityEngine.Animator)(object)this.varliukasHolder.GetComponent(typeof(UnityEngine.Animator))).SetTrigger("JumpV");
-                    ((UnityEngine.Animator)(object)this.varpelisSprite.GetComponent(typeof(UnityEngine.Animator))).SetTrigger("Outro");
-                    yield return new UnityEngine.WaitForSeconds((float)2);
-                    yield return new UnityEngine.WaitForSeconds((float)6);
+                    yield return new WaitForSeconds(0.6f);
+                    this.varliukasHolder.GetComponent<Animator>().SetTrigger("JumpV");
+                    this.varpelisSprite.GetComponent<Animator>().SetTrigger("Outro");
+                    yield return new WaitForSeconds(2);
+                    yield return new WaitForSeconds(6);
                 }
             }
         }
         // Fade the logo in to cover the scene swap, then fade it out once the next word's objects
         // are active.
-        iTween.FadeTo(logas, (float)1, 1f);
-        yield return new UnityEngine.WaitForSeconds((float)2);
+        iTween.FadeTo(logas, 1, 1f);
+        yield return new WaitForSeconds(2);
         // Reset before the next word so the first pick must again be letter 1.
         currentLetter = 0;
         currentWord = currentWord + 1;
         if (currentWord == 2)
         {
-            ((UnityEngine.Animator)(object)this.varliukasHolder.GetComponent(typeof(UnityEngine.Animator))).SetTrigger("JumpM");
+            this.varliukasHolder.GetComponent<Animator>().SetTrigger("JumpM");
             // Word 3 never reassigns this, so it also needs 8 letters.
             lettersNeeded = 8;
             // Only the current word's objects stay active, so raycasts hit only its letters.
@@ -199,41 +202,41 @@ public class Letters : UnityEngine.MonoBehaviour
             meta.active = false;
             rugstyneSprite.active = true;
             rugstyne.active = true;
-            yield return new UnityEngine.WaitForSeconds((float)1);
-            iTween.FadeTo(logas, (float)0, 1f);
-            yield return new UnityEngine.WaitForSeconds((float)1);
-            ((UnityEngine.Animator)(object)varliukas.GetComponent(typeof(UnityEngine.Animator))).SetTrigger("Intro2");
-            varleAudio[3].Play((ulong)0);
-            yield return new UnityEngine.WaitForSeconds((float)3);
-            ((UnityEngine.Animator)(object)rugstyneSprite.GetComponent(typeof(UnityEngine.Animator))).SetTrigger("Intro");
+            yield return new WaitForSeconds(1);
+            iTween.FadeTo(logas, 0, 1f);
+            yield return new WaitForSeconds(1);
+            varliukas.GetComponent<Animator>().SetTrigger("Intro2");
+            varleAudio[3].Play(0);
+            yield return new WaitForSeconds(3);
+            rugstyneSprite.GetComponent<Animator>().SetTrigger("Intro");
             // Clicks unlock only after the intro for word 2 has played.
-            yield return new UnityEngine.WaitForSeconds(19.5f);
+            yield return new WaitForSeconds(19.5f);
             clickBlock.active = false;
         }
         else
         {
             if (this.currentWord == 3)
             {
-                ((UnityEngine.Animator)(object)this.varliukasHolder.GetComponent(typeof(UnityEngine.Animator))).SetTrigger("JumpR");
+                this.varliukasHolder.GetComponent<Animator>().SetTrigger("JumpR");
                 rugstyneSprite.active = false;
                 rugstyne.active = false;
                 varpelis.active = true;
                 varpelisSprite.active = true;
-                yield return new UnityEngine.WaitForSeconds((float)1);
-                iTween.FadeTo(logas, (float)0, 1f);
-                yield return new UnityEngine.WaitForSeconds((float)1);
-                ((UnityEngine.Animator)(object)varliukas.GetComponent(typeof(UnityEngine.Animator))).SetTrigger("Intro3");
-                varleAudio[5].Play((ulong)0);
-                yield return new UnityEngine.WaitForSeconds((float)2);
-                ((UnityEngine.Animator)(object)varpelisSprite.GetComponent(typeof(UnityEngine.Animator))).SetTrigger("Intro");
-                yield return new UnityEngine.WaitForSeconds(17.5f);
+                yield return new WaitForSeconds(1);
+                iTween.FadeTo(logas, 0, 1f);
+                yield return new WaitForSeconds(1);
+                varliukas.GetComponent<Animator>().SetTrigger("Intro3");
+                varleAudio[5].Play(0);
+                yield return new WaitForSeconds(2);
+                varpelisSprite.GetComponent<Animator>().SetTrigger("Intro");
+                yield return new WaitForSeconds(17.5f);
                 clickBlock.active = false;
             }
             else
             {
                 // currentWord is 4 here, which is past the last word.
-                UnityEngine.Debug.Log("GAME ENDED");
-                UnityEngine.Application.LoadLevel(19);
+                Debug.Log("GAME ENDED");
+                Application.LoadLevel(19);
             }
         }
     }

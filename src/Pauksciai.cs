@@ -8,7 +8,7 @@ using UnityEngine;
 public class Pauksciai : MonoBehaviour
 {
 	
-	public int whichOne = new int();
+	public int whichOne;
 	public Material[] myMaterials;
 	
 	public virtual void Start()

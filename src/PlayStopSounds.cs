@@ -17,10 +17,10 @@ public class PlayStopSounds : MonoBehaviour{
 	/// Pause rather than Stop, so playSound resumes from the same point.
 	/// </summary>
 	public virtual void playSound(){
-		(gameObject.GetComponent(typeof(AudioSource)) as AudioSource).audio.Play();
+		gameObject.GetComponent<AudioSource>().audio.Play();
 	}
 
 	public virtual void stopSound(){
-		(gameObject.GetComponent(typeof(AudioSource)) as AudioSource).audio.Pause();
+		gameObject.GetComponent<AudioSource>().audio.Pause();
 	}
 }

@@ -9,7 +9,7 @@ public class Skruzde : MonoBehaviour
 {
 	
 	public float delayTime;
-	public Vector3 startPos = new Vector3();
+	public Vector3 startPos;
 	
 	public virtual void Start()
 	{
@@ -23,7 +23,7 @@ public class Skruzde : MonoBehaviour
 	
 	public virtual IEnumerator delayStart()
 	{
-		yield return new WaitForSeconds(((float) delayTime));
+		yield return new WaitForSeconds(delayTime);
 		walkAnt();
 	}
 	

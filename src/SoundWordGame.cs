@@ -20,16 +20,16 @@ public class SoundWordGame : MonoBehaviour
 	public GameObject garsazodis;
 	public GameObject paukstis;
 	public GameObject clickBlock;
-	public int targetNr = new int();
+	public int targetNr;
 	
 	public AudioSource[] varleAudio;
 	public AudioSource[] overAudio;
 	public AudioSource[] paukstisAudio;
 	
-	public bool hasEnded = new bool();
+	public bool hasEnded;
 	
-	private bool isMouseDown = new bool();
-	private Vector3 v3 = new Vector3();
+	private bool isMouseDown;
+	private Vector3 v3;
 	
 	public virtual IEnumerator Start()
 	{
@@ -40,15 +40,15 @@ public class SoundWordGame : MonoBehaviour
 		overAudio = overis.GetComponents<AudioSource>();
 		paukstisAudio = paukstis.GetComponents<AudioSource>();
 		
-		iTween.FadeTo(logas, ((float) 0), 1f);
+		iTween.FadeTo(logas, 0, 1f);
 		
-		yield return new WaitForSeconds(((float) 1));
+		yield return new WaitForSeconds(1);
 		
-		((Animator) varle.GetComponent(typeof(Animator))).SetTrigger("Kalba");
+		varle.GetComponent<Animator>().SetTrigger("Kalba");
 		
 		varleAudio[0].Play();
 		
-		yield return new WaitForSeconds(((float) 44));
+		yield return new WaitForSeconds(44);
 		
 		clickBlock.active = false;
 	}
@@ -84,13 +84,13 @@ public class SoundWordGame : MonoBehaviour
 		isMouseDown = false;
 		// Overis stores a one-character name prefix, so target names must begin with a digit for
 		// Parse to succeed.
-		string dropStr = ((Overis) overis.GetComponent(typeof(Overis))).activeCollision;
+		string dropStr = overis.GetComponent<Overis>().activeCollision;
 
 		if (dropStr != string.Empty)
 		{
 			
 			int dropNr = System.Int32.Parse(dropStr);
-			((Overis) overis.GetComponent(typeof(Overis))).activeCollision = string.Empty;
+			overis.GetComponent<Overis>().activeCollision = string.Empty;
 			
 			if (dropNr == targetNr)
 			{
@@ -100,27 +100,27 @@ public class SoundWordGame : MonoBehaviour
 				{
 					clickBlock.active = true;
 					
-					((Pauksciai) paukstis.GetComponent(typeof(Pauksciai))).changeMaterial(targetNr);
-					((Animator) paukstis.GetComponent(typeof(Animator))).SetTrigger("Drop");
+					paukstis.GetComponent<Pauksciai>().changeMaterial(targetNr);
+					paukstis.GetComponent<Animator>().SetTrigger("Drop");
 					
 					paukstisAudio[targetNr].Play();
 					
-					((Animator) varle.GetComponent(typeof(Animator))).SetTrigger("Good");
+					varle.GetComponent<Animator>().SetTrigger("Good");
 					
 					// Advanced before the word material and the voice clip are chosen, so both
 					// refer to the next target.
 					targetNr++;
 					
-					((Garsazodis) garsazodis.GetComponent(typeof(Garsazodis))).changeMaterial(targetNr);
+					garsazodis.GetComponent<Garsazodis>().changeMaterial(targetNr);
 					
-					yield return new WaitForSeconds(((float) 2));
+					yield return new WaitForSeconds(2);
 					
 					// Voice clips 0 to 2 are intro, wrong and ending lines, so per-target prompts
 					// start at index 3.
 					varleAudio[targetNr + 2].Play();
 					
 					
-					yield return new WaitForSeconds(((float) 4));
+					yield return new WaitForSeconds(4);
 					
 					garsazodis.active = true;
 					
@@ -136,18 +136,18 @@ public class SoundWordGame : MonoBehaviour
 					hasEnded = true;
 					Debug.Log("Last target");
 					antis.active = true;
-					((Animator) antis.GetComponent(typeof(Animator))).SetTrigger("Enter");
+					antis.GetComponent<Animator>().SetTrigger("Enter");
 					garsazodis.active = false;
 					
 					paukstisAudio[5].Play();
 					
-					((Animator) varle.GetComponent(typeof(Animator))).SetTrigger("End");
+					varle.GetComponent<Animator>().SetTrigger("End");
 					
 					
 					
-					yield return new WaitForSeconds(((float) 2));
+					yield return new WaitForSeconds(2);
 					
-					((AnciukasStop) anciukasHolder.GetComponent(typeof(AnciukasStop))).momIsHere = true;
+					anciukasHolder.GetComponent<AnciukasStop>().momIsHere = true;
 					
 					
 					varleAudio[2].Play();
@@ -168,13 +168,13 @@ public class SoundWordGame : MonoBehaviour
 			{
 				clickBlock.active = true;
 				
-				((Animator) varle.GetComponent(typeof(Animator))).SetTrigger("No");
+				varle.GetComponent<Animator>().SetTrigger("No");
 				
 				varleAudio[1].Play();
 				
 				garsazodis.active = true;
 				
-				yield return new WaitForSeconds(((float) 4));
+				yield return new WaitForSeconds(4);
 				
 				clickBlock.active = false;
 			}

@@ -1,8 +1,10 @@
+using UnityEngine;
+
 /// <summary>
 /// Keeps this sprite beside anciukas, mirroring it when anciukas faces one of two directions.
 /// </summary>
 [System.Serializable]
-public class SpriteFollow : UnityEngine.MonoBehaviour
+public class SpriteFollow : MonoBehaviour
 {
     public double offsetXL;
     public double offsetXR;
@@ -10,7 +12,7 @@ public class SpriteFollow : UnityEngine.MonoBehaviour
     public double offsetYR;
     public double offsetXN;
     public double offsetYN;
-    public UnityEngine.GameObject anciukas;
+    public GameObject anciukas;
     public SpriteFollow() {}
     public virtual void Start() {}
     public virtual void Update()
@@ -22,33 +24,29 @@ public class SpriteFollow : UnityEngine.MonoBehaviour
             {
                 // The X offset is relative, so anciukas at x 2 with offsetXL 0.5 puts this sprite
                 // at x 2.5.
-                var newPosition = anciukas.transform.position.x + offsetXL;
                 var objectPosition = gameObject.transform.position;
-                objectPosition.x = (float)newPosition;
+                objectPosition.x = (float)(anciukas.transform.position.x + offsetXL);
                 gameObject.transform.position = objectPosition;
             }
             {
-                var newPosition = anciukas.transform.position.y + offsetYL;
                 var objectPosition = gameObject.transform.position;
-                objectPosition.y = (float)newPosition;
+                objectPosition.y = (float)(anciukas.transform.position.y + offsetYL);
                 gameObject.transform.position = objectPosition;
             }
             {
                 // Depth is pinned at -6.1 in every branch so the sprite keeps its draw order
                 // whatever anciukas does.
-                var newPosition = -6.1f;
                 var objectPosition = gameObject.transform.position;
-                objectPosition.z = (float)newPosition;
+                objectPosition.z = -6.1f;
                 gameObject.transform.position = objectPosition;
             }
             {
                 // Yaw 0 here and 180 in the other branch flip the sprite to match the facing.
-                var newRotation = 0;
-                var objectPosition = gameObject.transform.rotation;
-                var objectRotation = objectPosition.eulerAngles;
-                objectRotation.y = (float)newRotation;
-                objectPosition.eulerAngles = objectRotation;
-                gameObject.transform.rotation = objectPosition;
+                var objectRotation = gameObject.transform.rotation;
+                var objectAngles = objectRotation.eulerAngles;
+                objectAngles.y = 0;
+                objectRotation.eulerAngles = objectAngles;
+                gameObject.transform.rotation = objectRotation;
             }
             // Return so the second facing check and the fallback depth step do not run as well.
             return;
@@ -57,39 +55,34 @@ public class SpriteFollow : UnityEngine.MonoBehaviour
         if (this.anciukas.transform.rotation.eulerAngles.y >= 267 && this.anciukas.transform.rotation.eulerAngles.y <= 272)
         {
             {
-                var newPosition = anciukas.transform.position.x + offsetXR;
                 var objectPosition = gameObject.transform.position;
-                objectPosition.x = (float)newPosition;
+                objectPosition.x = (float)(anciukas.transform.position.x + offsetXR);
                 gameObject.transform.position = objectPosition;
             }
             {
-                var newPosition = anciukas.transform.position.y + offsetYR;
                 var objectPosition = gameObject.transform.position;
-                objectPosition.y = (float)newPosition;
+                objectPosition.y = (float)(anciukas.transform.position.y + offsetYR);
                 gameObject.transform.position = objectPosition;
             }
             {
-                var newPosition = -6.1f;
                 var objectPosition = gameObject.transform.position;
-                objectPosition.z = (float)newPosition;
+                objectPosition.z = -6.1f;
                 gameObject.transform.position = objectPosition;
             }
             {
-                var newRotation = 180;
-                var objectPosition = gameObject.transform.rotation;
-                var objectRotation = objectPosition.eulerAngles;
-                objectRotation.y = (float)newRotation;
-                objectPosition.eulerAngles = objectRotation;
-                gameObject.transform.rotation = objectPosition;
+                var objectRotation = gameObject.transform.rotation;
+                var objectAngles = objectRotation.eulerAngles;
+                objectAngles.y = 180;
+                objectRotation.eulerAngles = objectAngles;
+                gameObject.transform.rotation = objectRotation;
             }
             return;
         }
         {
             // Any other yaw, such as mid-turn, leaves X, Y and rotation unchanged and fixes only
             // depth.
-            var newPosition = -6.1f;
             var objectPosition = gameObject.transform.position;
-            objectPosition.z = (float)newPosition;
+            objectPosition.z = -6.1f;
             gameObject.transform.position = objectPosition;
         }
     }

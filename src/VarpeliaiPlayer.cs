@@ -1,7 +1,9 @@
+using UnityEngine;
+
 [System.Serializable]
-public class VarpeliaiPlayer : UnityEngine.MonoBehaviour
+public class VarpeliaiPlayer : MonoBehaviour
 {
-    public UnityEngine.GameObject varpeliai;
+    public GameObject varpeliai;
     public VarpeliaiPlayer() {}
     public virtual void Start() {}
     public virtual void Update() {}
@@ -10,7 +12,7 @@ public class VarpeliaiPlayer : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void playVarpeliai()
     {
-        ((UnityEngine.Animator)(object)varpeliai.GetComponent(typeof(UnityEngine.Animator))).SetTrigger("Ring");
+        varpeliai.GetComponent<Animator>().SetTrigger("Ring");
         varpeliai.audio.Play();
     }
 }

@@ -14,15 +14,13 @@ public class mats : MonoBehaviour
 	{
 		this.renderer.materials[0].color = Color.blue;
 		this.renderer.materials[1].color = Color.yellow;
-		float _1 = (float)0.5f;
 		// Color is a struct, so it is copied, changed, then written back.
-		Color rez0 = ((Color) (this.renderer.materials[1].color));
-		float _2 = rez0.a = (float) (_1);
-		Color rez1 = ((Color) (this.renderer.materials[1].color = rez0));
-		float _3 = (float)0.5f;
-		Color rez2 = ((Color) (this.renderer.materials[0].color));
-		float _4 = rez2.a = (float) (_3);
-		Color rez3 = ((Color) (this.renderer.materials[0].color = rez2));
+		Color secondColor = this.renderer.materials[1].color;
+		secondColor.a = 0.5f;
+		this.renderer.materials[1].color = secondColor;
+		Color firstColor = this.renderer.materials[0].color;
+		firstColor.a = 0.5f;
+		this.renderer.materials[0].color = firstColor;
 	}
 	public virtual void Update()
 	{
