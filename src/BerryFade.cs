@@ -23,7 +23,7 @@ public class BerryFade : MonoBehaviour
     /// Fades alpha from 1 to 0 over about one second, frame by frame. When stage goes past 3 the
     /// loop changes no material but still advances stage.
     /// </summary>
-    public System.Collections.IEnumerator BerryFadeOut()
+    public IEnumerator BerryFadeOut()
     {
         float timer = 1.0f;
         while (timer > 0.0f)
@@ -52,7 +52,7 @@ public class BerryFade : MonoBehaviour
     /// After a two-second delay, fades in the layer above the current stage, then chains a fade-out
     /// of the current layer. Needs at least four materials while stage is 3.
     /// </summary>
-    public System.Collections.IEnumerator BerryFadeIn()
+    public IEnumerator BerryFadeIn()
     {
         yield return new WaitForSeconds(2);
         float timer = 0.0f;

@@ -23,6 +23,6 @@ public class Lervute : MonoBehaviour
 		// The float overload returns a delay between 0.1 and 2 seconds.
 		float randNr = Random.Range(0.1f, 2f);
 		yield return new WaitForSeconds(randNr);
-		((Animator) gameObject.GetComponent(typeof(Animator))).SetTrigger("Wiggle");
+		gameObject.GetComponent<Animator>().SetTrigger("Wiggle");
 	}
 }

@@ -15,7 +15,7 @@ public class SpaceTest : MonoBehaviour
 		// Plays the clap animation on Space.
 		if (Input.GetKeyDown(KeyCode.Space))
 		{
-			((Animator) GetComponent(typeof(Animator))).SetTrigger("Clap");
+			GetComponent<Animator>().SetTrigger("Clap");
 		}
 	}
 	public virtual void Main()

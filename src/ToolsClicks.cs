@@ -60,7 +60,7 @@ public class ToolsClicks : MonoBehaviour {
 	
 	
 	// Use this for initialization
-	System.Collections.IEnumerator Start () {
+	IEnumerator Start () {
 		logas = GameObject.Find("GameLogo");
 		varleAudio = varle.GetComponents<AudioSource>();
 		vezlysAudio = vezlys.GetComponents<AudioSource>();
@@ -89,7 +89,7 @@ public class ToolsClicks : MonoBehaviour {
 		
 	}
 	
-	System.Collections.IEnumerator checkHit(GameObject obj){
+	IEnumerator checkHit(GameObject obj){
 		yield return new WaitForSeconds(0);
 		checkGameState( obj.name );
 		// Runs after checkGameState, so receivers of destroyOtherScripts act after the click was
@@ -309,7 +309,7 @@ public class ToolsClicks : MonoBehaviour {
 	/// a is 1 for the Good trigger, -1 for Bad; any other value only waits. t is the delay in
 	/// seconds.
 	/// </summary>
-	public System.Collections.IEnumerator manageZemuoge(int a, float t){
+	public IEnumerator manageZemuoge(int a, float t){
 		yield return new WaitForSeconds(t);
 		if (a == 1)
 			zemuoge.GetComponent<Animator>().SetTrigger("Good");
@@ -323,14 +323,14 @@ public class ToolsClicks : MonoBehaviour {
 	
 	//__________________________________________________________________________________
 	
-	public System.Collections.IEnumerator stopTimerSaule(string objName){
+	public IEnumerator stopTimerSaule(string objName){
 			yield return new WaitForSeconds(2);
 			saule.GetComponent<ParticleSystem>().Stop();
 	}
 	
 	//-----------------------------------------------------------------------------------
 	
-	public System.Collections.IEnumerator stopTimerLietus(string objName){
+	public IEnumerator stopTimerLietus(string objName){
 			yield return new WaitForSeconds(2);
 			lietus.GetComponent<ParticleSystem>().Stop();
 	}
@@ -339,7 +339,7 @@ public class ToolsClicks : MonoBehaviour {
 	
 	
 	
-	public System.Collections.IEnumerator viksraiGo(){
+	public IEnumerator viksraiGo(){
 			// Lifts gyviai by 2 units over 3 seconds, then the caterpillars appear 10 seconds
 			// later.
 			iTween.MoveTo( gyviai, new Hashtable { { "time", 3 }, { "y", (gyviai.transform.position.y + 2) }, { "easetype", "easeInOutCubic" } } );
@@ -383,7 +383,7 @@ public class ToolsClicks : MonoBehaviour {
 	
 //__________________________________________________________________________________
 
-	public System.Collections.IEnumerator soundsIntro(){
+	public IEnumerator soundsIntro(){
 		// Intro lasts about 37 seconds in all (4.5 + 12 + 5.6 + 8 + 7) before the first click is
 		// allowed.
 		varle.GetComponent<Animator>().SetTrigger("T1");
@@ -405,7 +405,7 @@ public class ToolsClicks : MonoBehaviour {
 	
 	//---------------------------------------------------------------------------------
 	
-	public System.Collections.IEnumerator soundBad(){
+	public IEnumerator soundBad(){
 		varle.GetComponent<Animator>().SetTrigger("Bad");
 		// Audio indexes refer to the order of AudioSource components on each narrator object, as
 		// read in Start.
@@ -416,7 +416,7 @@ public class ToolsClicks : MonoBehaviour {
 	
 	//-----------------------------------------------------------------------------------
 	
-	public System.Collections.IEnumerator soundGood(){
+	public IEnumerator soundGood(){
 		// Does not clear clickBlocker; callers pair it with soundPaaugo or soundZiedai, which do.
 		yield return new WaitForSeconds(2);
 		varle.GetComponent<Animator>().SetTrigger("Good");
@@ -426,7 +426,7 @@ public class ToolsClicks : MonoBehaviour {
 	
 	//-----------------------------------------------------------------------------------
 	
-	public System.Collections.IEnumerator soundGoodSolo(){
+	public IEnumerator soundGoodSolo(){
 		vezlys.GetComponent<Animator>().SetTrigger("Look");
 		yield return new WaitForSeconds(2);
 		varle.GetComponent<Animator>().SetTrigger("Good");
@@ -437,7 +437,7 @@ public class ToolsClicks : MonoBehaviour {
 	
 	//-----------------------------------------------------------------------------------
 	
-	public System.Collections.IEnumerator soundPaaugo(){
+	public IEnumerator soundPaaugo(){
 		yield return new WaitForSeconds(4);
 		vezlys.GetComponent<Animator>().SetTrigger("T8");
 		vezlysAudio[3].Play();
@@ -447,7 +447,7 @@ public class ToolsClicks : MonoBehaviour {
 	
 	//-----------------------------------------------------------------------------------
 	
-	public System.Collections.IEnumerator soundPuva(){
+	public IEnumerator soundPuva(){
 		yield return new WaitForSeconds(3);
 		vezlys.GetComponent<Animator>().SetTrigger("T4");
 		vezlysAudio[1].Play();
@@ -460,7 +460,7 @@ public class ToolsClicks : MonoBehaviour {
 	
 	//-----------------------------------------------------------------------------------
 	
-	public System.Collections.IEnumerator soundDziusta(){
+	public IEnumerator soundDziusta(){
 		yield return new WaitForSeconds(3);
 		vezlys.GetComponent<Animator>().SetTrigger("T6");
 		vezlysAudio[2].Play();
@@ -473,7 +473,7 @@ public class ToolsClicks : MonoBehaviour {
 	
 	//-----------------------------------------------------------------------------------
 	
-	public System.Collections.IEnumerator soundZiedai(){
+	public IEnumerator soundZiedai(){
 		yield return new WaitForSeconds(4);
 		vezlys.GetComponent<Animator>().SetTrigger("Look");
 		varle.GetComponent<Animator>().SetTrigger("Idle");
@@ -488,7 +488,7 @@ public class ToolsClicks : MonoBehaviour {
 	
 	//-----------------------------------------------------------------------------------
 	
-	public System.Collections.IEnumerator soundBee(){
+	public IEnumerator soundBee(){
 		yield return new WaitForSeconds(1);
 		varle.GetComponent<Animator>().SetTrigger("Tx");
 		varleAudio[5].Play();
@@ -506,7 +506,7 @@ public class ToolsClicks : MonoBehaviour {
 	
 	//-----------------------------------------------------------------------------------
 	
-	public System.Collections.IEnumerator soundWhat(){
+	public IEnumerator soundWhat(){
 		clickBlocker.active = true;
 		yield return new WaitForSeconds(4);
 		varle.GetComponent<Animator>().SetTrigger("Ty");
@@ -517,7 +517,7 @@ public class ToolsClicks : MonoBehaviour {
 	
 	//-----------------------------------------------------------------------------------
 	
-	public System.Collections.IEnumerator soundViksrai(){
+	public IEnumerator soundViksrai(){
 		yield return new WaitForSeconds(3);
 		vezlys.GetComponent<Animator>().SetTrigger("T13");
 		vezlysAudio[6].Play();
@@ -533,7 +533,7 @@ public class ToolsClicks : MonoBehaviour {
 	
 	//-----------------------------------------------------------------------------------
 	
-	public System.Collections.IEnumerator soundSaunu(){
+	public IEnumerator soundSaunu(){
 		// Leaves the blocker on; soundWhat, started in the same step, clears it about 9 seconds
 		// later.
 		varle.GetComponent<Animator>().SetTrigger("Paploja");
@@ -543,7 +543,7 @@ public class ToolsClicks : MonoBehaviour {
 	
 	//-----------------------------------------------------------------------------------
 	
-	public System.Collections.IEnumerator soundSaunu2(){
+	public IEnumerator soundSaunu2(){
 		varle.GetComponent<Animator>().SetTrigger("Paploja");
 		varleAudio[12].Play();
 		yield return new WaitForSeconds(2f);
@@ -552,7 +552,7 @@ public class ToolsClicks : MonoBehaviour {
 	
 	//-----------------------------------------------------------------------------------
 	
-	public System.Collections.IEnumerator playFinal1(){
+	public IEnumerator playFinal1(){
 		yield return new WaitForSeconds(3f);
 		vezlys.GetComponent<Animator>().SetTrigger("Finish1");
 		vezlysAudio[9].Play();
@@ -565,7 +565,7 @@ public class ToolsClicks : MonoBehaviour {
 	
 	//-----------------------------------------------------------------------------------
 	
-	public System.Collections.IEnumerator playFinal2(){
+	public IEnumerator playFinal2(){
 		yield return new WaitForSeconds(3f);
 		vezlys.GetComponent<Animator>().SetTrigger("Finish2");
 		vezlysAudio[10].Play();
@@ -578,7 +578,7 @@ public class ToolsClicks : MonoBehaviour {
 	
 	//-----------------------------------------------------------------------------------
 
-	public System.Collections.IEnumerator playFinish(){
+	public IEnumerator playFinish(){
 		iTween.MoveTo( oras, new Hashtable { { "time", 3 }, { "y", (oras.transform.position.y +2) }, { "easetype", "easeInOutCubic" } } );
 		yield return new WaitForSeconds(3f);
 		vezlys.GetComponent<Animator>().SetTrigger("Finish3");
@@ -596,7 +596,7 @@ public class ToolsClicks : MonoBehaviour {
 	
 	//-----------------------------------------------------------------------------------
 	
-	public System.Collections.IEnumerator totalFinish(){
+	public IEnumerator totalFinish(){
 		// Started from UogaDrag when a berry is dropped on its target; blocks clicks for the
 		// remaining 10.5 seconds before the scene change.
 		clickBlocker.active = true;

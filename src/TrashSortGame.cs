@@ -13,18 +13,18 @@ public class TrashSortGame : MonoBehaviour
 	public GameObject lervos;
 	public GameObject logas;
 	
-	public int targetNr = new int();
+	public int targetNr;
 	
 	public GameObject PLCont;
 	public GameObject STCont;
 	public GameObject POCont;
 	
 	public GameObject clickBlock;
-	public int objTotal = new int();
+	public int objTotal;
 	
 	
-	private bool isMouseDown = new bool();
-	private Vector3 v3 = new Vector3();
+	private bool isMouseDown;
+	private Vector3 v3;
 	public GameObject activeObject;
 	public Vector3 activeStart;
 	
@@ -35,9 +35,9 @@ public class TrashSortGame : MonoBehaviour
 	public AudioSource[] PO_Audio;
 	
 	
-	public bool firstBad = new bool();
+	public bool firstBad;
 	
-	public bool firstGood = new bool();
+	public bool firstGood;
 	
 	public TrashSortGame()
 	{
@@ -60,16 +60,16 @@ public class TrashSortGame : MonoBehaviour
 		ST_Audio = STCont.GetComponents<AudioSource>();
 		PO_Audio = POCont.GetComponents<AudioSource>();
 		
-		iTween.FadeTo(logas, ((float) 0), 1f);
+		iTween.FadeTo(logas, 0, 1f);
 		
-		yield return new WaitForSeconds(((float) 1));
+		yield return new WaitForSeconds(1);
 		
-		((Animator) varle.GetComponent(typeof(Animator))).SetTrigger("Kalba");
+		varle.GetComponent<Animator>().SetTrigger("Kalba");
 		
 		varleAudio[0].Play();
 		
 		// Input stays blocked for the length of the intro speech.
-		yield return new WaitForSeconds(((float) 33));
+		yield return new WaitForSeconds(33);
 		
 		clickBlock.active = false;
 	}
@@ -94,7 +94,7 @@ public class TrashSortGame : MonoBehaviour
 				{
 					if (hit.transform.gameObject.tag == "Konteineris")
 					{
-						((Animator) varle.GetComponent(typeof(Animator))).SetTrigger("Konteineris");
+						varle.GetComponent<Animator>().SetTrigger("Konteineris");
 						hit.transform.gameObject.audio.Play();
 						clickBlock.active = true;
 						// Clicking a bin blocks input for three seconds while its sound plays.
@@ -137,7 +137,7 @@ public class TrashSortGame : MonoBehaviour
 		// PL bin.
 		tgt = activeObject.transform.gameObject.name.Substring(0, 2);
 		
-		str = ((ItemState) activeObject.GetComponent(typeof(ItemState))).activeCollision;
+		str = activeObject.GetComponent<ItemState>().activeCollision;
 		// Dropped away from any bin: the item returns to where it was picked up, with no feedback
 		// and no unblocking.
 		if (str == string.Empty)
@@ -153,13 +153,13 @@ public class TrashSortGame : MonoBehaviour
 			{
 				Debug.Log("BAD ZONE");
 				activeObject.transform.position = activeStart;
-				((Animator) varle.GetComponent(typeof(Animator))).SetTrigger("No");
+				varle.GetComponent<Animator>().SetTrigger("No");
 				if (str == "PL")
 				{
 					PL_Audio[1].Play();
-					((Animator) PLCont.GetComponent(typeof(Animator))).SetTrigger("Bad");
-					((Animator) STCont.GetComponent(typeof(Animator))).SetTrigger("Wait");
-					((Animator) POCont.GetComponent(typeof(Animator))).SetTrigger("Wait");
+					PLCont.GetComponent<Animator>().SetTrigger("Bad");
+					STCont.GetComponent<Animator>().SetTrigger("Wait");
+					POCont.GetComponent<Animator>().SetTrigger("Wait");
 					
 					// Items of the three bin kinds get the long scolding (clip 4), any other item
 					// the short one (clip 3).
@@ -173,9 +173,9 @@ public class TrashSortGame : MonoBehaviour
 					if (str == "ST")
 					{
 						ST_Audio[1].Play();
-						((Animator) STCont.GetComponent(typeof(Animator))).SetTrigger("Bad");
-						((Animator) PLCont.GetComponent(typeof(Animator))).SetTrigger("Wait");
-						((Animator) POCont.GetComponent(typeof(Animator))).SetTrigger("Wait");
+						STCont.GetComponent<Animator>().SetTrigger("Bad");
+						PLCont.GetComponent<Animator>().SetTrigger("Wait");
+						POCont.GetComponent<Animator>().SetTrigger("Wait");
 						if (tgt == "PL" || tgt == "ST" || tgt == "PO")
 							StartCoroutine_Auto(handleBad(4));
 						else
@@ -186,9 +186,9 @@ public class TrashSortGame : MonoBehaviour
 						if (str == "PO")
 						{
 							PO_Audio[1].Play();
-							((Animator) POCont.GetComponent(typeof(Animator))).SetTrigger("Bad");
-							((Animator) PLCont.GetComponent(typeof(Animator))).SetTrigger("Wait");
-							((Animator) STCont.GetComponent(typeof(Animator))).SetTrigger("Wait");
+							POCont.GetComponent<Animator>().SetTrigger("Bad");
+							PLCont.GetComponent<Animator>().SetTrigger("Wait");
+							STCont.GetComponent<Animator>().SetTrigger("Wait");
 							
 							if (tgt == "PL" || tgt == "ST" || tgt == "PO")
 								StartCoroutine_Auto(handleBad(4));
@@ -224,9 +224,9 @@ public class TrashSortGame : MonoBehaviour
 					if (str == "PL")
 					{
 						PL_Audio[1].Play();
-						((Animator) PLCont.GetComponent(typeof(Animator))).SetTrigger("Good");
-						((Animator) STCont.GetComponent(typeof(Animator))).SetTrigger("Wait");
-						((Animator) POCont.GetComponent(typeof(Animator))).SetTrigger("Wait");
+						PLCont.GetComponent<Animator>().SetTrigger("Good");
+						STCont.GetComponent<Animator>().SetTrigger("Wait");
+						POCont.GetComponent<Animator>().SetTrigger("Wait");
 						StartCoroutine_Auto(handleGood());
 					}
 					else
@@ -234,9 +234,9 @@ public class TrashSortGame : MonoBehaviour
 						if (str == "ST")
 						{
 							ST_Audio[1].Play();
-							((Animator) STCont.GetComponent(typeof(Animator))).SetTrigger("Good");
-							((Animator) PLCont.GetComponent(typeof(Animator))).SetTrigger("Wait");
-							((Animator) POCont.GetComponent(typeof(Animator))).SetTrigger("Wait");
+							STCont.GetComponent<Animator>().SetTrigger("Good");
+							PLCont.GetComponent<Animator>().SetTrigger("Wait");
+							POCont.GetComponent<Animator>().SetTrigger("Wait");
 							StartCoroutine_Auto(handleGood());
 						}
 						else
@@ -244,9 +244,9 @@ public class TrashSortGame : MonoBehaviour
 							if (str == "PO")
 							{
 								PO_Audio[1].Play();
-								((Animator) POCont.GetComponent(typeof(Animator))).SetTrigger("Good");
-								((Animator) PLCont.GetComponent(typeof(Animator))).SetTrigger("Wait");
-								((Animator) STCont.GetComponent(typeof(Animator))).SetTrigger("Wait");
+								POCont.GetComponent<Animator>().SetTrigger("Good");
+								PLCont.GetComponent<Animator>().SetTrigger("Wait");
+								STCont.GetComponent<Animator>().SetTrigger("Wait");
 								StartCoroutine_Auto(handleGood());
 							}
 							else
@@ -274,21 +274,21 @@ public class TrashSortGame : MonoBehaviour
 	
 	public virtual void waitTrash()
 	{
-		((Animator) PLCont.GetComponent(typeof(Animator))).SetTrigger("Wait");
-		((Animator) STCont.GetComponent(typeof(Animator))).SetTrigger("Wait");
-		((Animator) POCont.GetComponent(typeof(Animator))).SetTrigger("Wait");
+		PLCont.GetComponent<Animator>().SetTrigger("Wait");
+		STCont.GetComponent<Animator>().SetTrigger("Wait");
+		POCont.GetComponent<Animator>().SetTrigger("Wait");
 	}
 	
 	public virtual IEnumerator handleFirstBad()
 	{
-		yield return new WaitForSeconds(((float) 2));
+		yield return new WaitForSeconds(2);
 		
-		((Animator) varle.GetComponent(typeof(Animator))).SetTrigger("FirstBad");
+		varle.GetComponent<Animator>().SetTrigger("FirstBad");
 		varleAudio[1].Play();
 		
 		firstBad = false;
 		
-		yield return new WaitForSeconds(((float) 23));
+		yield return new WaitForSeconds(23);
 		clickBlock.active = false;
 	}
 	
@@ -298,25 +298,25 @@ public class TrashSortGame : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator handleBad( int nr )
 	{
-		yield return new WaitForSeconds(((float) 2));
+		yield return new WaitForSeconds(2);
 		
 		if (nr == 3)
-			((Animator) varle.GetComponent(typeof(Animator))).SetTrigger("BadShort");
+			varle.GetComponent<Animator>().SetTrigger("BadShort");
 		else
 		{
 			if (nr == 4)
-				((Animator) varle.GetComponent(typeof(Animator))).SetTrigger("BadLong");
+				varle.GetComponent<Animator>().SetTrigger("BadLong");
 		}
 		
 		varleAudio[nr].Play();
 		firstBad = false;
 		
 		if (nr == 3)
-			yield return new WaitForSeconds(((float) 3));
+			yield return new WaitForSeconds(3);
 		else
 		{
 			if (nr == 4)
-				yield return new WaitForSeconds(((float) 5));
+				yield return new WaitForSeconds(5);
 		}
 		
 		clickBlock.active = false;
@@ -324,9 +324,9 @@ public class TrashSortGame : MonoBehaviour
 	
 	public virtual IEnumerator handleFirstGood()
 	{
-		yield return new WaitForSeconds(((float) 1));
+		yield return new WaitForSeconds(1);
 		
-		((Animator) varle.GetComponent(typeof(Animator))).SetTrigger("FirstGood");
+		varle.GetComponent<Animator>().SetTrigger("FirstGood");
 		varleAudio[2].Play();
 		firstGood = false;
 		
@@ -339,12 +339,12 @@ public class TrashSortGame : MonoBehaviour
 	
 	public virtual IEnumerator handleGood()
 	{
-		yield return new WaitForSeconds(((float) 1));
+		yield return new WaitForSeconds(1);
 		
 		// The int overload excludes the maximum, so this picks clip 6, 7 or 8.
 		int nr = Random.Range(6, 9);
 		
-		((Animator) varle.GetComponent(typeof(Animator))).SetTrigger("Good");
+		varle.GetComponent<Animator>().SetTrigger("Good");
 		varleAudio[nr].Play();
 		
 		yield return new WaitForSeconds(1.5f);
@@ -359,29 +359,29 @@ public class TrashSortGame : MonoBehaviour
 	public virtual void lervosGood()
 	{
 		// Picks clip 1 to 4; clip 0 is the spoken wrong-drop line.
-		int a = Random.Range(1, 5);
-		lervosAudio[a].Play();
+		int clipNr = Random.Range(1, 5);
+		lervosAudio[clipNr].Play();
 	}
 	
 	public virtual IEnumerator manageClicker()
 	{
-		yield return new WaitForSeconds(((float) 3));
+		yield return new WaitForSeconds(3);
 		
 		clickBlock.active = false;
 	}
 	
 	public virtual IEnumerator manageFinish()
 	{
-		((Animator) varle.GetComponent(typeof(Animator))).SetTrigger("Win");
+		varle.GetComponent<Animator>().SetTrigger("Win");
 		varleAudio[5].Play();
 		
-		yield return new WaitForSeconds(((float) 8));
+		yield return new WaitForSeconds(8);
 		
 		clickBlock.active = false;
 		
-		iTween.FadeTo(logas, ((float) 1), 1f);
+		iTween.FadeTo(logas, 1, 1f);
 		
-		yield return new WaitForSeconds(((float) 2));
+		yield return new WaitForSeconds(2);
 		
 		// Loads scene index 19 by build order, so reordering the build scenes changes where this
 		// goes.
