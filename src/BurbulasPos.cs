@@ -1,6 +1,4 @@
 using System;
-using Boo.Lang;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>
@@ -9,15 +7,15 @@ using UnityEngine;
 [Serializable]
 public class BurbulasPos : MonoBehaviour
 {
-    public UnityEngine.GameObject sikna1;
-    public UnityEngine.GameObject sikna2;
-    public UnityEngine.Vector3 off1;
-    public UnityEngine.Vector3 off2;
+    public GameObject sikna1;
+    public GameObject sikna2;
+    public Vector3 off1;
+    public Vector3 off2;
     public int sk;
 
     public BurbulasPos()
     {
-        sk = (int) 1;
+        sk = 1;
     }
 
     public virtual void Start()
@@ -30,13 +28,13 @@ public class BurbulasPos : MonoBehaviour
         if (sk == 1)
         {
             // Z is fixed at -2.5 so the object stays in front; offset z is ignored.
-            gameObject.transform.position = new UnityEngine.Vector3(sikna1.transform.position.x + off1.x,
+            gameObject.transform.position = new Vector3(sikna1.transform.position.x + off1.x,
                 sikna1.transform.position.y + off1.y, -2.5f);
         }
 
         if (sk == 2)
         {
-            gameObject.transform.position = new UnityEngine.Vector3(sikna2.transform.position.x + off2.x,
+            gameObject.transform.position = new Vector3(sikna2.transform.position.x + off2.x,
                 sikna2.transform.position.y + off2.y, -2.5f);
         }
     }

@@ -1,6 +1,5 @@
 using System;
-using Boo.Lang;
-using Boo.Lang.Runtime;
+using System.Collections;
 using UnityEngine;
 
 /// <summary>
@@ -9,10 +8,10 @@ using UnityEngine;
 [Serializable]
 public class Fol : MonoBehaviour
 {
-    public UnityEngine.GameObject target;
+    public GameObject target;
     public float speed;
-    public UnityEngine.GameObject bubble;
-    public UnityEngine.GameObject dusia2;
+    public GameObject bubble;
+    public GameObject dusia2;
     public bool isFollowing;
 
     public Fol()
@@ -30,28 +29,28 @@ public class Fol : MonoBehaviour
         {
             // Vector2 drops z, so this object's z becomes 0 after the first step.
             transform.position = Vector2.MoveTowards(transform.position, target.transform.position, speed * Time.deltaTime);
-            UnityEngine.Vector3 dir = target.transform.position - transform.position;
+            Vector3 dir = target.transform.position - transform.position;
             float angle = Mathf.Atan2(dir.y, dir.x) * Mathf.Rad2Deg;
             // When dir.x is exactly 0 neither branch runs and the previous facing is kept.
-            if (!(dir.x <= 0))
+            if (dir.x > 0)
             {
                 gameObject.transform.rotation = Quaternion.AngleAxis(angle, Vector3.forward);
-                dusia2.transform.localEulerAngles = new UnityEngine.Vector3((float) 0, (float) 270, (float) 30);
-            } else if (!(dir.x >= 0))
+                dusia2.transform.localEulerAngles = new Vector3(0, 270, 30);
+            } else if (dir.x < 0)
             {
                 gameObject.transform.rotation = Quaternion.AngleAxis(angle, Vector3.forward);
-                dusia2.transform.localEulerAngles = new UnityEngine.Vector3((float) 0, (float) 270, (float) 150);
+                dusia2.transform.localEulerAngles = new Vector3(0, 270, 150);
             }
 
             // Resets bubble's world rotation every frame so it stays upright while the parent
             // turns.
-            bubble.transform.eulerAngles = new UnityEngine.Vector3((float) 0, (float) 0, (float) 0);
+            bubble.transform.eulerAngles = new Vector3(0, 0, 0);
         }
     }
 
-    public virtual System.Collections.IEnumerator callFollow()
+    public virtual IEnumerator callFollow()
     {
-        yield return new WaitForSeconds((float) 1);
+        yield return new WaitForSeconds(1);
         isFollowing = true;
     }
 

@@ -1,6 +1,5 @@
 using System;
 using Boo.Lang;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>
@@ -9,17 +8,17 @@ using UnityEngine;
 [Serializable]
 public class FollowA3 : MonoBehaviour
 {
-    public UnityEngine.Vector3 mousePosition;
+    public Vector3 mousePosition;
     public float moveSpeed;
-    public UnityEngine.GameObject burbuls;
+    public GameObject burbuls;
     public bool isFollowing;
     public float moveSpeedUp;
     public int speedTimer;
     public bool addSpeed;
     public bool triggered;
     public int timer;
-    public UnityEngine.GameObject mainScript;
-    public UnityEngine.GameObject dusiaaa;
+    public GameObject mainScript;
+    public GameObject dusiaaa;
 
     public FollowA3()
     {
@@ -37,10 +36,10 @@ public class FollowA3 : MonoBehaviour
         callFollow();
         // Starts a repeating call to countdown, which must exist on this object or the call fails
         // each second.
-        InvokeRepeating("countdown", (float) 1, (float) 1);
-        iTween.ScaleTo(burbuls, new Hash {{"x", (int) 0}, {"y", (int) 0}, {"z", (int) 0}, {"time", (int) 35}, {"easetype", "linear"}});
+        InvokeRepeating("countdown", 1, 1);
+        iTween.ScaleTo(burbuls, new Hash {{"x", 0}, {"y", 0}, {"z", 0}, {"time", 35}, {"easetype", "linear"}});
         iTween.MoveTo(burbuls,
-            new Hash {{"x", 1.4f}, {"time", (int) 33}, {"easetype", "linear"}, {"islocal", true}});
+            new Hash {{"x", 1.4f}, {"time", 33}, {"easetype", "linear"}, {"islocal", true}});
     }
 
     public virtual void speedUp()
@@ -52,14 +51,14 @@ public class FollowA3 : MonoBehaviour
         else if (!triggered)
         {
             CancelInvoke("speedUp");
-            speedTimer = (int) 0;
+            speedTimer = 0;
             // Undoes the boost from OnTriggerEnter, so with defaults the speed returns from 0.2 to
             // 0.1.
             moveSpeed = moveSpeed - moveSpeedUp;
             addSpeed = true;
         }
         else
-            speedTimer = (int) 0;
+            speedTimer = 0;
     }
 
     public virtual void Update()
@@ -70,10 +69,10 @@ public class FollowA3 : MonoBehaviour
             mousePosition = Camera.main.ScreenToWorldPoint(mousePosition);
             transform.position =
                 Vector3.MoveTowards(
-                    new UnityEngine.Vector3(transform.position.x, transform.position.y, (float) -2.5),
-                    new UnityEngine.Vector3(mousePosition.x, mousePosition.y, (float) -0.05), Time.deltaTime * moveSpeed);
-            UnityEngine.Vector3 screenPos = Camera.main.WorldToScreenPoint(transform.position);
-            UnityEngine.Vector3 currentPos = Input.mousePosition - screenPos;
+                    new Vector3(transform.position.x, transform.position.y, (float) -2.5),
+                    new Vector3(mousePosition.x, mousePosition.y, (float) -0.05), Time.deltaTime * moveSpeed);
+            Vector3 screenPos = Camera.main.WorldToScreenPoint(transform.position);
+            Vector3 currentPos = Input.mousePosition - screenPos;
         }
     }
 
@@ -89,10 +88,10 @@ public class FollowA3 : MonoBehaviour
         // addSpeed gates the boost so overlapping contacts do not stack speed or repeat invokes.
         if (addSpeed)
         {
-            ((A3) mainScript.GetComponent(typeof (A3))).boo();
+            mainScript.GetComponent<A3>().boo();
             addSpeed = false;
             moveSpeed = moveSpeed + moveSpeedUp;
-            InvokeRepeating("speedUp", (float) 1, (float) 1);
+            InvokeRepeating("speedUp", 1, 1);
         }
     }
 
@@ -108,7 +107,7 @@ public class FollowA3 : MonoBehaviour
         if (timer == 35)
         {
             CancelInvoke("countdown");
-            ((A3) mainScript.GetComponent(typeof (A3))).finishGame();
+            mainScript.GetComponent<A3>().finishGame();
         }
     }
 

@@ -1,6 +1,4 @@
 using System;
-using Boo.Lang;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>
@@ -9,7 +7,7 @@ using UnityEngine;
 [Serializable]
 public class FollowM2A3 : MonoBehaviour
 {
-    public UnityEngine.Vector3 mousePosition;
+    public Vector3 mousePosition;
     public float moveSpeed;
     public bool isFollowing;
 
@@ -28,27 +26,27 @@ public class FollowM2A3 : MonoBehaviour
         {
             mousePosition = Input.mousePosition;
             mousePosition = Camera.main.ScreenToWorldPoint(mousePosition);
-            UnityEngine.Vector3 screenPos = Camera.main.WorldToScreenPoint(transform.position);
-            UnityEngine.Vector3 currentPos = Input.mousePosition - screenPos;
+            Vector3 screenPos = Camera.main.WorldToScreenPoint(transform.position);
+            Vector3 currentPos = Input.mousePosition - screenPos;
             // Negated angle, so with rotation about Vector3.left the second negation restores the
             // sign.
             float angle = Mathf.Atan2(currentPos.y, currentPos.x) * Mathf.Rad2Deg * -1;
             // Nothing changes when the mouse is exactly above or below.
-            if (!(currentPos.x <= 0))
+            if (currentPos.x > 0)
             {
                 transform.rotation = Quaternion.AngleAxis(angle* -1, Vector3.left);
-                UnityEngine.Vector3 rightAngles = transform.eulerAngles;
+                Vector3 rightAngles = transform.eulerAngles;
                 // Y is forced to 90 for right and 270 for left so the model faces the way the
                 // mouse is.
                 rightAngles.y = 90;
                 transform.eulerAngles = rightAngles;
-            } else if (!(currentPos.x >= 0))
+            } else if (currentPos.x < 0)
             {
                 transform.rotation = Quaternion.AngleAxis(angle * -1, Vector3.left);
-                UnityEngine.Vector3 leftAngles = transform.eulerAngles;
+                Vector3 leftAngles = transform.eulerAngles;
                 leftAngles.y = 270;
                 transform.eulerAngles = leftAngles;
-                UnityEngine.Vector3 flatAngles = transform.eulerAngles;
+                Vector3 flatAngles = transform.eulerAngles;
                 // Only the left-facing branch clears z.
                 flatAngles.z = 0;
                 transform.eulerAngles = flatAngles;

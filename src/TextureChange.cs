@@ -14,10 +14,10 @@ public class TextureChange : MonoBehaviour
     }
 
     /// <summary>
-    /// Index n must be within mySprites bounds; the object must have a SpriteRenderer or the cast
-    /// fails.
+    /// Index n must be within mySprites bounds; the object must have a SpriteRenderer or this
+    /// throws.
     /// </summary>
-    public virtual void changeSprite(int n) => ((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite = mySprites[n];
+    public virtual void changeSprite(int n) => GetComponent<SpriteRenderer>().sprite = mySprites[n];
 
     public virtual void Main()
     {

@@ -1,6 +1,4 @@
 using System;
-using Boo.Lang;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>
@@ -9,14 +7,14 @@ using UnityEngine;
 [Serializable]
 public class Timer : MonoBehaviour
 {
-    public UnityEngine.GameObject slide;
+    public GameObject slide;
     public float full;
     public float step;
-    public UnityEngine.GameObject mainScript;
+    public GameObject mainScript;
 
     public virtual void Start()
     {
-        slide.transform.localScale = new UnityEngine.Vector3((float) 0, (float) 1, (float) 1);
+        slide.transform.localScale = new Vector3(0, 1, 1);
         // With full = 4 each step is 0.25; full of 0 gives an infinite step.
         step = 1f / full;
     }
@@ -27,8 +25,7 @@ public class Timer : MonoBehaviour
         // Each call adds one step to the current scale, so calls during a running tween add to a
         // partial value.
         iTween.ScaleTo(slide,
-            iTween.Hash(new object[]
-                {"scale", new UnityEngine.Vector3(slide.transform.localScale.x + step, slide.transform.localScale.y, slide.transform.localScale.z), "time", 1, "easetype", "linear"}));
+            iTween.Hash("scale", new Vector3(slide.transform.localScale.x + step, slide.transform.localScale.y, slide.transform.localScale.z), "time", 1, "easetype", "linear"));
     }
 
     public virtual void Update()
@@ -37,18 +34,17 @@ public class Timer : MonoBehaviour
 
     public virtual void reset()
     {
-        slide.transform.localScale = new UnityEngine.Vector3((float) 0, (float) 1, (float) 1);
+        slide.transform.localScale = new Vector3(0, 1, 1);
     }
 
     public virtual void finish()
     {
         // Always ends at x = 1 whatever the current fill, then calls finished.
         iTween.ScaleTo(slide,
-            iTween.Hash(new object[]
-            {
-                "scale", new UnityEngine.Vector3(1, slide.transform.localScale.y, slide.transform.localScale.z), "time", 1,
+            iTween.Hash(
+                "scale", new Vector3(1, slide.transform.localScale.y, slide.transform.localScale.z), "time", 1,
                 "easetype", "linear", "oncomplete", "finished", "oncompletetarget", gameObject
-            }));
+            ));
     }
 
     /// <summary>
@@ -56,7 +52,7 @@ public class Timer : MonoBehaviour
     /// </summary>
     public virtual void finished()
     {
-        StartCoroutine(((A4) mainScript.GetComponent(typeof (A4))).finalFn());
+        StartCoroutine(mainScript.GetComponent<A4>().finalFn());
     }
 
     public virtual void Main()
