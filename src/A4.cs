@@ -1,6 +1,5 @@
 using System;
 using Boo.Lang;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>
@@ -25,15 +24,15 @@ public class A4 : MonoBehaviour
     public virtual System.Collections.IEnumerator Start()
     {
         logas = UnityEngine.GameObject.Find("GameLogo");
-        iTween.FadeTo(logas, (float) 0, (float) 1);
-        yield return new WaitForSeconds((float) 1);
+        iTween.FadeTo(logas, 0, 1);
+        yield return new WaitForSeconds(1);
         vezlysAudio = vezlys.GetComponents<UnityEngine.AudioSource>();
         vezlysAudio[0].Play();
-        ((Animator) vezlys.GetComponent(typeof (Animator))).SetTrigger("Intro");
-        yield return new WaitForSeconds((float) 10);
+        vezlys.GetComponent<Animator>().SetTrigger("Intro");
+        yield return new WaitForSeconds(10);
         isTalking = false;
-        ((FollowA4) buoz.GetComponent(typeof (FollowA4))).callFollow();
-        ((FollowM2A4) buozI.GetComponent(typeof (FollowM2A4))).callFollow();
+        buoz.GetComponent<FollowA4>().callFollow();
+        buozI.GetComponent<FollowM2A4>().callFollow();
     }
 
     public virtual void Update()
@@ -44,20 +43,20 @@ public class A4 : MonoBehaviour
     {
         // Win sound is at index 2 and Brr at index 1 of vezlysAudio.
         vezlysAudio[2].Play();
-        yield return new WaitForSeconds((float) 0.5);
-        ((Animator) vezlys.GetComponent(typeof (Animator))).SetTrigger("Win");
-        ((FollowA4) buoz.GetComponent(typeof (FollowA4))).isFollowing = false;
-        ((FollowM2A4) buozI.GetComponent(typeof (FollowM2A4))).isFollowing = false;
+        yield return new WaitForSeconds(0.5f);
+        vezlys.GetComponent<Animator>().SetTrigger("Win");
+        buoz.GetComponent<FollowA4>().isFollowing = false;
+        buozI.GetComponent<FollowM2A4>().isFollowing = false;
         iTween.RotateTo(buozI,
-            new Hash {{"x", (int) 0}, {"y", (int) 90}, {"z", (int) 0}, {"time", 1f}});
+            new Hash {{"x", 0}, {"y", 90}, {"z", 0}, {"time", 1f}});
         iTween.MoveTo(buoz,
-            new Hash {{"x", (int) 10}, {"y", (int) 2}, {"time", 4f}, {"easetype", "linear"}});
+            new Hash {{"x", 10}, {"y", 2}, {"time", 4f}, {"easetype", "linear"}});
         // Waits for the 4-second move to end before fading the logo.
-        yield return new WaitForSeconds((float) 4);
-        iTween.FadeTo(logas, (float) 1, (float) 1);
-        yield return new WaitForSeconds((float) 2);
+        yield return new WaitForSeconds(4);
+        iTween.FadeTo(logas, 1, 1);
+        yield return new WaitForSeconds(2);
         // Loads by build index, so the build order fixes the next level.
-        Application.LoadLevel((int) 17);
+        Application.LoadLevel(17);
     }
 
     public virtual System.Collections.IEnumerator playBrr()
@@ -68,8 +67,8 @@ public class A4 : MonoBehaviour
         {
             isTalking = true;
             vezlysAudio[1].Play();
-            ((Animator) vezlys.GetComponent(typeof (Animator))).SetTrigger("Brr");
-            yield return new WaitForSeconds((float) 10);
+            vezlys.GetComponent<Animator>().SetTrigger("Brr");
+            yield return new WaitForSeconds(10);
             isTalking = false;
         }
     }

@@ -1,10 +1,6 @@
 using System;
 using System.Collections;
-using System.Collections.Generic;
 using UnityEngine;
-using Boo.Lang;
-using Boo.Lang.Runtime;
-using UnityScript.Lang;
 
 /// <summary>
 /// Drives the drag-to-feed round: picks up objects tagged "Muse", feeds them to the frog on
@@ -42,21 +38,21 @@ public class A5 : MonoBehaviour{
 	/// until then so no drag can begin earlier.
 	/// </summary>
 	public virtual IEnumerator Start() {
-logas = GameObject.Find("GameLogo") as GameObject;
+logas = GameObject.Find("GameLogo");
 		iTween.FadeTo(logas, 0, 1f);
 		yield return new WaitForSeconds(1);
-		auginimasState = GameObject.Find("AUGINIMASSTATE") as GameObject;
+		auginimasState = GameObject.Find("AUGINIMASSTATE");
 		vezlysAudio = vezlys.GetComponents<AudioSource>();
 		// Stored before any growth so zirgzLaim can restore the original size.
 		startScale = varle.transform.localScale;
 		yield return new WaitForSeconds(1);
-		((Animator)vezlys.GetComponent(typeof(Animator))).SetTrigger("Intro");
+		vezlys.GetComponent<Animator>().SetTrigger("Intro");
 		vezlysAudio[0].Play();		
 		
 		// Waits out the intro animation and voice line before play begins.
 		yield return new WaitForSeconds(37);
 		clickBlock.active = false;
-		StartCoroutine((((Zirgz)laumzirgis.GetComponent(typeof(Zirgz))).catchFly()));
+		StartCoroutine(laumzirgis.GetComponent<Zirgz>().catchFly());
 	}
 	
 	public virtual void Update() {
@@ -70,11 +66,11 @@ v3 = Input.mousePosition;
 				if(hit.transform.gameObject.tag == "Muse") {
 					isMouseDown = true;
 					startPos = hit.transform.gameObject.transform.position;
-					activeObject = hit.transform.gameObject as GameObject;
+					activeObject = hit.transform.gameObject;
 					oldName = activeObject.name;
 					// The "O" prefix marks the object as held; Zirgz.waitAndCatch skips any name
 					// starting with "O", so the rival cannot take an insect mid-drag.
-					activeObject.name = RuntimeServices.op_Addition("O", activeObject.name);
+					activeObject.name = "O" + activeObject.name;
 				}
 			}
 		}
@@ -89,12 +85,12 @@ v3 = Input.mousePosition;
 	public virtual IEnumerator dropObject() {
 // collidingWith is the name of the last trigger touched, so the drop counts only if the insect is
 // still overlapping an object named "Varle".
-if((((Muse)activeObject.GetComponent(typeof(Muse))).collidingWith == "Varle")) {
+if(activeObject.GetComponent<Muse>().collidingWith == "Varle") {
 			GameObject.Find("VarlEatSound").audio.Play();
 			UnityEngine.Object.Destroy(activeObject);
-			((Animator)varle.GetComponent(typeof(Animator))).SetTrigger("Eat");
+			varle.GetComponent<Animator>().SetTrigger("Eat");
 			museCount++;
-			((TextureChange)points.GetComponent(typeof(TextureChange))).changeSprite(museCount);
+			points.GetComponent<TextureChange>().changeSprite(museCount);
 			
 			// Each feeding adds 0.025 per axis; after seven the frog is 0.175 larger than
 			// startScale.
@@ -104,7 +100,7 @@ if((((Muse)activeObject.GetComponent(typeof(Muse))).collidingWith == "Varle")) {
 			if(museCount >= 7 && !hasEnded) {
 				clickBlock.active = true;
 				vezlysAudio[2].Play();
-				((Animator)vezlys.GetComponent(typeof(Animator))).SetTrigger("Win");
+				vezlys.GetComponent<Animator>().SetTrigger("Win");
 				hasEnded = true;
 				yield return new WaitForSeconds(4);
 				// Keeps the state object alive across the scene load so the next scene can find
@@ -130,10 +126,10 @@ if((((Muse)activeObject.GetComponent(typeof(Muse))).collidingWith == "Varle")) {
 	/// </summary>
 	public virtual void zirgzLaim() {
 		clickBlock.active = true;
-		((Animator)vezlys.GetComponent(typeof(Animator))).SetTrigger("Bad");
+		vezlys.GetComponent<Animator>().SetTrigger("Bad");
 		vezlysAudio[1].Play();
 		museCount = 0;
-		((TextureChange)points.GetComponent(typeof(TextureChange))).changeSprite(museCount);
+		points.GetComponent<TextureChange>().changeSprite(museCount);
 		varle.transform.localScale = startScale;
 	}
 

@@ -1,7 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang;
-using UnityScript.Lang;
 
 /// <summary>
 /// Holds only the uzaugintas flag; A5 keeps this object across the scene load when a round is won.

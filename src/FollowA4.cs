@@ -1,6 +1,4 @@
 using System;
-using Boo.Lang;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>
@@ -17,7 +15,7 @@ public class FollowA4 : MonoBehaviour
 
     public FollowA4()
     {
-        moveSpeed = (float) 0.1;
+        moveSpeed = 0.1f;
     }
 
     public virtual void Start()
@@ -31,15 +29,15 @@ public class FollowA4 : MonoBehaviour
             mousePosition = Input.mousePosition;
             mousePosition = Camera.main.ScreenToWorldPoint(mousePosition);
             // At or above y = 1 the start point is clamped to 1, so it cannot climb further.
-            if (!(transform.position.y >= 1))
+            if (transform.position.y < 1)
                 transform.position = Vector3.MoveTowards(
-                    new UnityEngine.Vector3(transform.position.x, transform.position.y, (float) -1),
-                    new UnityEngine.Vector3(mousePosition.x, mousePosition.y, (float) -1), Time.deltaTime * moveSpeed);
+                    new Vector3(transform.position.x, transform.position.y, -1),
+                    new Vector3(mousePosition.x, mousePosition.y, -1), Time.deltaTime * moveSpeed);
             else
                 transform.position =
                     Vector3.MoveTowards(
-                        new UnityEngine.Vector3(transform.position.x, (float) 1, (float) -1),
-                        new UnityEngine.Vector3(mousePosition.x, mousePosition.y, (float) -1),
+                        new Vector3(transform.position.x, 1, -1),
+                        new Vector3(mousePosition.x, mousePosition.y, -1),
                         Time.deltaTime * moveSpeed);
             UnityEngine.Vector3 screenPos = Camera.main.WorldToScreenPoint(transform.position);
             UnityEngine.Vector3 currentPos = Input.mousePosition - screenPos;
@@ -52,7 +50,7 @@ public class FollowA4 : MonoBehaviour
         isFollowing = true;
         // Repeating countdown must exist on this object; it is cancelled on enter and restarted on
         // exit.
-        InvokeRepeating("countdown", (float) 1, (float) 1);
+        InvokeRepeating("countdown", 1, 1);
     }
 
     public virtual void OnTriggerEnter(Collider col)
@@ -61,7 +59,7 @@ public class FollowA4 : MonoBehaviour
         if (isFollowing)
         {
             // Only while following, so contacts after the win sequence play nothing.
-            StartCoroutine(((A4) mainScript.GetComponent(typeof (A4))).playBrr());
+            StartCoroutine(mainScript.GetComponent<A4>().playBrr());
             CancelInvoke("countdown");
         }
     }
@@ -70,7 +68,7 @@ public class FollowA4 : MonoBehaviour
     {
         Debug.Log("GOT EXIT");
         if (isFollowing)
-            InvokeRepeating("countdown", (float) 1, (float) 1);
+            InvokeRepeating("countdown", 1, 1);
     }
 
     public virtual void countdown()

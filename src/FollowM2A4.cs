@@ -1,6 +1,4 @@
 using System;
-using Boo.Lang;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>
@@ -15,7 +13,7 @@ public class FollowM2A4 : MonoBehaviour
 
     public FollowM2A4()
     {
-        moveSpeed = (float) 0.1;
+        moveSpeed = 0.1f;
     }
 
     public virtual void Start()
@@ -31,16 +29,16 @@ public class FollowM2A4 : MonoBehaviour
             UnityEngine.Vector3 screenPos = Camera.main.WorldToScreenPoint(transform.position);
             UnityEngine.Vector3 currentPos = Input.mousePosition - screenPos;
             // Angle is negated and used about Vector3.right.
-            float angle = (float) Mathf.Atan2(currentPos.y, currentPos.x) * Mathf.Rad2Deg * -1;
+            float angle = Mathf.Atan2(currentPos.y, currentPos.x) * Mathf.Rad2Deg * -1;
             // Nothing changes when the mouse is exactly above or below.
-            if (!(currentPos.x <= 0))
+            if (currentPos.x > 0)
             {
                 transform.rotation = Quaternion.AngleAxis(angle, Vector3.right);
                 UnityEngine.Vector3 rightAngles = transform.eulerAngles;
                 // Y of 90 or 270 makes the model face right or left.
                 rightAngles.y = 90;
                 transform.eulerAngles = rightAngles;
-            } else if (!(currentPos.x >= 0))
+            } else if (currentPos.x < 0)
             {
                 transform.rotation = Quaternion.AngleAxis(angle, Vector3.right);
                 UnityEngine.Vector3 leftAngles = transform.eulerAngles;

@@ -1,7 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang;
-using UnityScript.Lang;
 
 [Serializable]
 public class HoverRandom : MonoBehaviour{
@@ -12,7 +10,7 @@ public class HoverRandom : MonoBehaviour{
 	/// A random start offset keeps several hovering insects from moving in step.
 	/// </summary>
 	public virtual void Start() {
-		((Animator)base.gameObject.GetComponent(typeof(Animator))).Play("Hover", 0, UnityEngine.Random.Range(0f, 1f));
+		base.gameObject.GetComponent<Animator>().Play("Hover", 0, UnityEngine.Random.Range(0f, 1f));
 	}
 	
 	public virtual void Update() {

@@ -1,10 +1,7 @@
 using System;
 using System.Collections;
-using System.Collections.Generic;
 using UnityEngine;
 using Boo.Lang;
-using Boo.Lang.Runtime;
-using UnityScript.Lang;
 
 [Serializable]
 public class Zirgz : MonoBehaviour{
@@ -28,7 +25,7 @@ public class Zirgz : MonoBehaviour{
 	/// once without waiting.
 	/// </summary>
 	public virtual IEnumerator catchFly() {
-		if((UnityEngine.Object)GameObject.Find(RuntimeServices.op_Addition("Muse", catchWhich) as string)) {
+		if(GameObject.Find("Muse" + catchWhich)) {
 			yield return new WaitForSeconds(2f);
 		}
 		else {
@@ -38,8 +35,8 @@ public class Zirgz : MonoBehaviour{
 		
 		// Checked again after the 2-second wait because the player may have fed that insect
 		// meanwhile.
-		if((UnityEngine.Object)GameObject.Find(RuntimeServices.op_Addition("Muse", catchWhich) as string)) {
-			whoCatch = (GameObject.Find(RuntimeServices.op_Addition("Muse", catchWhich) as string) as GameObject);
+		if(GameObject.Find("Muse" + catchWhich)) {
+			whoCatch = GameObject.Find("Muse" + catchWhich);
 			if(whoCatch.transform.position.x < gameObject.transform.position.x) {
 				iTween.RotateTo(laumI, new Hash {{"time", 0.5f},{"x", 5},{"y", 290},{"z", 20},{"easetype", "linear"},{"islocal", true}});
 			}
@@ -52,7 +49,7 @@ public class Zirgz : MonoBehaviour{
 	}
 	
 	public virtual void waitAndCatch() {
-		if((UnityEngine.Object)whoCatch && ((whoCatch.name.Substring(0, 1)) != "O")) {
+		if(whoCatch && whoCatch.name.Substring(0, 1) != "O") {
 			Debug.Log(whoCatch.name);
 			// Muse13 and Muse14 are never eaten by the rival.
 			if(whoCatch.name != "Muse13" && whoCatch.name != "Muse14") {
@@ -83,11 +80,10 @@ public class Zirgz : MonoBehaviour{
 	
 	public virtual IEnumerator checkCount() {
 		// Setting hasEnded first keeps a player win and a rival reset from both running.
-		bool end = (((A5)mainScript.GetComponent(typeof(A5))).hasEnded);
-		if(!end) {
-			((A5)mainScript.GetComponent(typeof(A5))).hasEnded = true;
+		if(!mainScript.GetComponent<A5>().hasEnded) {
+			mainScript.GetComponent<A5>().hasEnded = true;
 			yield return new WaitForSeconds(1);
-			((A5)mainScript.GetComponent(typeof(A5))).zirgzLaim();
+			mainScript.GetComponent<A5>().zirgzLaim();
 			if(gameObject.transform.position.x > 4.47f) {
 				iTween.RotateTo(laumI, new Hash {{"time", 0.5f},{"x", 5},{"y", 290},{"z", 20},{"easetype", "linear"},{"islocal", true}});
 			}
@@ -104,7 +100,7 @@ public class Zirgz : MonoBehaviour{
 			UnityEngine.Object.Instantiate(musesPrefab, new Vector3(0, 0, -7.5f), Quaternion.Euler(new Vector3(0, 90, 0)));
 			yield return new WaitForSeconds(0.1f);
 			muses = GameObject.Find("Muses(Clone)");
-			((A5)mainScript.GetComponent(typeof(A5))).hasEnded = false;
+			mainScript.GetComponent<A5>().hasEnded = false;
 			GameObject.Find("ClickBlock").active = false;
 			StartCoroutine(catchFly());
 		}
