@@ -1,5 +1,7 @@
+using UnityEngine;
+
 [System.Serializable]
-public class AudioState : UnityEngine.MonoBehaviour
+public class AudioState : MonoBehaviour
 {
     /// <summary>
     /// Set to false by playTut once the tutorial clip has had its 4 seconds.

@@ -1,3 +1,5 @@
+using UnityEngine;
+
 [System.Serializable]
 public class CiuozikasC : UnityEngine.MonoBehaviour
 {
@@ -11,7 +13,7 @@ public class CiuozikasC : UnityEngine.MonoBehaviour
     public virtual void Start()
     {
         varleAudio = varle.GetComponents<UnityEngine.AudioSource>();
-        audioScript = (AudioState)((AudioState)this.script.GetComponent(typeof(AudioState)));
+        audioScript = this.script.GetComponent<AudioState>();
         logas = UnityEngine.GameObject.Find("GameLogo");
     }
     public virtual void Update() {}
@@ -23,8 +25,7 @@ public class CiuozikasC : UnityEngine.MonoBehaviour
     }
     public virtual void OnTriggerEnter(UnityEngine.Collider col)
     {
-        // Holds true, so the check below passes only while Drag.hasEnded is still false.
-        bool notYet = true;
+        // The win check below passes only while Drag.hasEnded is still false.
         if (col.tag == "Lapas")
         {
             // A "Lapas" obstacle knocks the slider back 0.5 in x. startMoving then resumes the run
@@ -34,22 +35,22 @@ public class CiuozikasC : UnityEngine.MonoBehaviour
         else
         {
             // The hasEnded flag makes the win run once even if the finish trigger fires again.
-            if (col.tag == "Win" && ((Drag)UnityEngine.GameObject.Find("Script").GetComponent(typeof(Drag))).hasEnded != notYet)
+            if (col.tag == "Win" && !GameObject.Find("Script").GetComponent<Drag>().hasEnded)
             {
-                ((Drag)UnityEngine.GameObject.Find("Script").GetComponent(typeof(Drag))).hasEnded = true;
+                GameObject.Find("Script").GetComponent<Drag>().hasEnded = true;
                 StartCoroutine_Auto(playWin());
             }
         }
     }
     public virtual void stopAnimation()
     {
-        ((UnityEngine.Animator)(object)this.ciuozikas.GetComponent(typeof(UnityEngine.Animator))).SetTrigger("Stahp");
+        this.ciuozikas.GetComponent<Animator>().SetTrigger("Stahp");
     }
     public virtual System.Collections.IEnumerator playTut()
     {
-        ((UnityEngine.Animator)(object)this.varle.GetComponent(typeof(UnityEngine.Animator))).SetTrigger("Tut");
+        this.varle.GetComponent<Animator>().SetTrigger("Tut");
         varleAudio[2].Play();
-        yield return new UnityEngine.WaitForSeconds((float)4);
+        yield return new WaitForSeconds(4);
         audioScript.isPlaying = false;
     }
     /// <summary>
@@ -60,13 +61,13 @@ public class CiuozikasC : UnityEngine.MonoBehaviour
     {
         UnityEngine.GameObject.Find("FinishSound").audio.Play();
         UnityEngine.GameObject.Find("WinSound").audio.Play();
-        ((UnityEngine.Animator)(object)varle.GetComponent(typeof(UnityEngine.Animator))).SetTrigger("Win");
-        yield return new UnityEngine.WaitForSeconds((float)1);
+        varle.GetComponent<Animator>().SetTrigger("Win");
+        yield return new WaitForSeconds(1);
         // varleAudio needs at least 5 sources for this index.
         varleAudio[4].Play();
-        yield return new UnityEngine.WaitForSeconds((float)8);
-        iTween.FadeTo(logas, (float)1, 1f);
-        yield return new UnityEngine.WaitForSeconds((float)1);
+        yield return new WaitForSeconds(8);
+        iTween.FadeTo(logas, 1, 1f);
+        yield return new WaitForSeconds(1);
         UnityEngine.Application.LoadLevel(11);
     }
 }

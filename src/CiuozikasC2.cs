@@ -1,3 +1,5 @@
+using UnityEngine;
+
 [System.Serializable]
 public class CiuozikasC2 : UnityEngine.MonoBehaviour
 {
@@ -11,7 +13,7 @@ public class CiuozikasC2 : UnityEngine.MonoBehaviour
     public virtual void Start()
     {
         varleAudio = varle.GetComponents<UnityEngine.AudioSource>();
-        audioScript = (AudioState)((AudioState)this.script.GetComponent(typeof(AudioState)));
+        audioScript = this.script.GetComponent<AudioState>();
         logas = UnityEngine.GameObject.Find("GameLogo");
     }
     public virtual void Update() {}
@@ -22,8 +24,7 @@ public class CiuozikasC2 : UnityEngine.MonoBehaviour
     }
     public virtual void OnTriggerEnter(UnityEngine.Collider col)
     {
-        // Holds true, so the finish fires only while Drag2.hasEnded is false.
-        bool notYet = true;
+        // The finish fires only while Drag2.hasEnded is false.
         if (col.tag == "Lapas")
         {
             // Hitting a "Lapas" obstacle pushes the slider back 0.5 in x, then startMoving resumes
@@ -33,22 +34,22 @@ public class CiuozikasC2 : UnityEngine.MonoBehaviour
         else
         {
             // This variant reads Drag2 rather than Drag, and the flag stops a repeat win.
-            if (col.tag == "Win" && ((Drag2)UnityEngine.GameObject.Find("Script").GetComponent(typeof(Drag2))).hasEnded != notYet)
+            if (col.tag == "Win" && !GameObject.Find("Script").GetComponent<Drag2>().hasEnded)
             {
-                ((Drag2)UnityEngine.GameObject.Find("Script").GetComponent(typeof(Drag2))).hasEnded = true;
+                GameObject.Find("Script").GetComponent<Drag2>().hasEnded = true;
                 StartCoroutine_Auto(playWin());
             }
         }
     }
     public virtual void stopAnimation()
     {
-        ((UnityEngine.Animator)(object)this.ciuozikas.GetComponent(typeof(UnityEngine.Animator))).SetTrigger("Stahp");
+        this.ciuozikas.GetComponent<Animator>().SetTrigger("Stahp");
     }
     public virtual System.Collections.IEnumerator playTut()
     {
-        ((UnityEngine.Animator)(object)this.varle.GetComponent(typeof(UnityEngine.Animator))).SetTrigger("Tut");
+        this.varle.GetComponent<Animator>().SetTrigger("Tut");
         varleAudio[2].Play();
-        yield return new UnityEngine.WaitForSeconds((float)4);
+        yield return new WaitForSeconds(4);
         audioScript.isPlaying = false;
     }
     /// <summary>
@@ -59,11 +60,11 @@ public class CiuozikasC2 : UnityEngine.MonoBehaviour
     {
         UnityEngine.GameObject.Find("FinishSound").audio.Play();
         UnityEngine.GameObject.Find("WinSound").audio.Play();
-        ((UnityEngine.Animator)(object)varle.GetComponent(typeof(UnityEngine.Animator))).SetTrigger("Win2");
+        varle.GetComponent<Animator>().SetTrigger("Win2");
         varleAudio[6].Play();
-        yield return new UnityEngine.WaitForSeconds((float)9);
-        iTween.FadeTo(logas, (float)1, 1f);
-        yield return new UnityEngine.WaitForSeconds((float)1);
+        yield return new WaitForSeconds(9);
+        iTween.FadeTo(logas, 1, 1f);
+        yield return new WaitForSeconds(1);
         UnityEngine.Application.LoadLevel(19);
     }
 }

@@ -12,7 +12,7 @@ public class CiuozikasC2R : MonoBehaviour {
 	// Use this for initialization
 	public virtual void  Start (){
 		varleAudio = varle.GetComponents<AudioSource>();
-		audioScript = (AudioState) script.GetComponent(typeof(AudioState));
+		audioScript = script.GetComponent<AudioState>();
 		logas = GameObject.Find("GameLogo");
 	}
 	
@@ -21,36 +21,19 @@ public class CiuozikasC2R : MonoBehaviour {
 	}
 	
 	public virtual void  startMoving (){
-		var d =0.8f;
 		// The "ciuozMover" tween is named, so each call makes another run toward x = 5.5 at speed
 		// 0.8; its completion fires stopAnimation on this object.
-		var lastas = gameObject;
-		var name = "ciuozMover";
-		var xpos = 5.5f;
-		var type = "linear";
-		var der = "stopAnimation";
-		var ob = gameObject;
-		
-		iTween.MoveTo(lastas,iTween.Hash("name",name,"speed",d,"x",xpos,"easetype",type,"oncomplete",der,"oncompletetarget",ob));
+		iTween.MoveTo(gameObject, iTween.Hash("name", "ciuozMover", "speed", 0.8f, "x", 5.5f, "easetype", "linear", "oncomplete", "stopAnimation", "oncompletetarget", gameObject));
 	}
 	
 	public virtual void  OnTriggerEnter ( Collider  col  )
 	{
-		var truee = true;
 		// On hitting a leaf the character is tweened 0.5 back along x, and on completion
 		// startMoving resumes the run toward 5.5, so it waits behind the leaf until it is moved.
 		if (col.tag == "Lapas") {
-			var LastasList = gameObject;
-			var name = "ciuozBouncer";
-			var d =1;
-			var xpos = gameObject.transform.position.x - 0.5f;
-			var type = "linear";
-			var der = "startMoving";
-			var ob = gameObject;
-			
-			iTween.MoveTo(LastasList,iTween.Hash("name",name,"speed",d,"x",xpos,"easetype",type,"oncomplete",der,"oncompletetarget",ob));
-		} else if (col.tag == "Win" && ((Drag2R)GameObject.Find("Script").GetComponent(typeof(Drag2R))).hasEnded != truee){
-			((Drag2R)GameObject.Find("Script").GetComponent(typeof(Drag2R))).hasEnded = true;
+			iTween.MoveTo(gameObject, iTween.Hash("name", "ciuozBouncer", "speed", 1, "x", gameObject.transform.position.x - 0.5f, "easetype", "linear", "oncomplete", "startMoving", "oncompletetarget", gameObject));
+		} else if (col.tag == "Win" && !GameObject.Find("Script").GetComponent<Drag2R>().hasEnded){
+			GameObject.Find("Script").GetComponent<Drag2R>().hasEnded = true;
 			// hasEnded on the Drag2R script is shared with the countdown, so whichever ending sets
 			// it first is the only one that plays.
 			StartCoroutine( playWin());
@@ -58,11 +41,11 @@ public class CiuozikasC2R : MonoBehaviour {
 	}
 	
 	public virtual void  stopAnimation (){
-		((Animator) ciuozikas.GetComponent(typeof(Animator))).SetTrigger("Stahp");
+		ciuozikas.GetComponent<Animator>().SetTrigger("Stahp");
 	}
 	
 	public virtual IEnumerator  playTut (){
-		((Animator) varle.GetComponent(typeof(Animator))).SetTrigger("Tut");
+		varle.GetComponent<Animator>().SetTrigger("Tut");
 		// varleAudio follows the order of AudioSource components on the frog; index 2 must exist.
 		varleAudio[2].Play();
 		yield return new WaitForSeconds(4);
@@ -73,7 +56,7 @@ public class CiuozikasC2R : MonoBehaviour {
 	public virtual IEnumerator  playWin (){
 		GameObject.Find("FinishSound").audio.Play();
 		GameObject.Find("WinSound").audio.Play();
-		((Animator) varle.GetComponent(typeof(Animator))).SetTrigger("Win2");
+		varle.GetComponent<Animator>().SetTrigger("Win2");
 		varleAudio[6].Play();
 		// Logo fade starts 9 seconds after the win, takes 1 second, and the scene changes 2
 		// seconds after that (11 seconds in all).

@@ -12,7 +12,7 @@ public class CiuozikasCR : MonoBehaviour {
 	// Use this for initialization
 	public virtual void  Start (){
 		varleAudio = varle.GetComponents<AudioSource>();
-		audioScript = (AudioState) script.GetComponent(typeof(AudioState));
+		audioScript = script.GetComponent<AudioState>();
 		logas = GameObject.Find("GameLogo");
 	}
 	
@@ -21,36 +21,19 @@ public class CiuozikasCR : MonoBehaviour {
 	}
 	
 	public virtual void  startMoving (){
-		var d =0.8f;
-		var lastas = gameObject;
-		var name = "ciuozMover";
 		// Runs toward x = 5.5 at speed 0.8; when the tween completes, stopAnimation fires on this
 		// object.
-		var xpos = 5.5f;
-		var type = "linear";
-		var der = "stopAnimation";
-		var ob = gameObject;
-		
-		iTween.MoveTo(lastas,iTween.Hash("name",name,"speed",d,"x",xpos,"easetype",type,"oncomplete",der,"oncompletetarget",ob));
+		iTween.MoveTo(gameObject, iTween.Hash("name", "ciuozMover", "speed", 0.8f, "x", 5.5f, "easetype", "linear", "oncomplete", "stopAnimation", "oncompletetarget", gameObject));
 	}
 	
 	public virtual void  OnTriggerEnter ( Collider  col  )
 	{
-		var truee = true;
 		// A leaf pushes the character back 0.5 on x; when that tween completes, startMoving
 		// restarts the run, so the path stays blocked until the leaf is moved away.
 		if (col.tag == "Lapas") {
-			var LastasList = gameObject;
-			var name = "ciuozBouncer";
-			var d =1;
-			var xpos = gameObject.transform.position.x - 0.5f;
-			var type = "linear";
-			var der = "startMoving";
-			var ob = gameObject;
-			
-			iTween.MoveTo(LastasList,iTween.Hash("name",name,"speed",d,"x",xpos,"easetype",type,"oncomplete",der,"oncompletetarget",ob));
-		} else if (col.tag == "Win" && ((DragR)GameObject.Find("Script").GetComponent(typeof(DragR))).hasEnded != truee){
-			((DragR)GameObject.Find("Script").GetComponent(typeof(DragR))).hasEnded = true;
+			iTween.MoveTo(gameObject, iTween.Hash("name", "ciuozBouncer", "speed", 1, "x", gameObject.transform.position.x - 0.5f, "easetype", "linear", "oncomplete", "startMoving", "oncompletetarget", gameObject));
+		} else if (col.tag == "Win" && !GameObject.Find("Script").GetComponent<DragR>().hasEnded){
+			GameObject.Find("Script").GetComponent<DragR>().hasEnded = true;
 			// Checks and sets DragR.hasEnded so the win cannot run once the countdown loss has
 			// begun, and cannot run twice.
 			StartCoroutine( playWin());
@@ -58,11 +41,11 @@ public class CiuozikasCR : MonoBehaviour {
 	}
 	
 	public virtual void  stopAnimation (){
-		((Animator) ciuozikas.GetComponent(typeof(Animator))).SetTrigger("Stahp");
+		ciuozikas.GetComponent<Animator>().SetTrigger("Stahp");
 	}
 	
 	public virtual IEnumerator  playTut (){
-		((Animator) varle.GetComponent(typeof(Animator))).SetTrigger("Tut");
+		varle.GetComponent<Animator>().SetTrigger("Tut");
 		// Index 2 in the frog's AudioSource list, whose order is set by the component order on the
 		// object.
 		varleAudio[2].Play();
@@ -73,7 +56,7 @@ public class CiuozikasCR : MonoBehaviour {
 	public virtual IEnumerator  playWin (){
 		GameObject.Find("FinishSound").audio.Play();
 		GameObject.Find("WinSound").audio.Play();
-		((Animator) varle.GetComponent(typeof(Animator))).SetTrigger("Win");
+		varle.GetComponent<Animator>().SetTrigger("Win");
 		yield return new WaitForSeconds(1);
 		// Voice clip index 4 starts 1 second after the "Win" trigger; the logo fades at 9 seconds
 		// and the scene loads at 11.

@@ -19,7 +19,7 @@ public class Drag : MonoBehaviour {
 	public virtual void Start (){
 		logas = GameObject.Find("GameLogo");
 		varleAudio = varle.GetComponents<AudioSource>();
-		audioScript = (AudioState) gameObject.GetComponent(typeof(AudioState));
+		audioScript = gameObject.GetComponent<AudioState>();
 		// The round timer starts with the scene; only hasEnded stops the loss sequence from
 		// playing after a win.
 		StartCoroutine(startSraigeTimer());
@@ -50,72 +50,44 @@ public class Drag : MonoBehaviour {
 			// Left swipe: Mouse X below -0.2 and larger than |Mouse Y|. shouldListen stays false
 			// until resetState runs, so one tile moves at a time and the later branches cannot
 			// fire in the same frame.
-			if(!(Input.GetAxis("Mouse X")  >= -0.2f)  && !(Mathf.Abs(Input.GetAxis("Mouse X")) <=  Mathf.Abs( Input.GetAxis("Mouse Y") )) && shouldListen){
+			if(Input.GetAxis("Mouse X") < -0.2f && Mathf.Abs(Input.GetAxis("Mouse X")) > Mathf.Abs(Input.GetAxis("Mouse Y")) && shouldListen){
 				startPos = lapas.transform.position; //Neveikia, jei ant plytu reiks nustatyt
 				shouldListen = false;
 				isMouseDown = false;
 				
-				var name = lapas;
-				var s = speed;
 				// Each swipe moves the tile one 1.65-unit grid cell, e.g. from x = 2.0 to 0.35.
-				var xpos = lapas.transform.position.x - 1.65f;
-				var type =  "easeInOutQuad";
-				var der =  "resetState";
-				var ob =   gameObject;
-				
-				iTween.MoveTo(name,iTween.Hash("speed",s,"x",xpos,"EaseType",type,"oncomplete",der,"oncompletetarget",ob));
+				iTween.MoveTo(lapas, iTween.Hash("speed", speed, "x", lapas.transform.position.x - 1.65f, "EaseType", "easeInOutQuad", "oncomplete", "resetState", "oncompletetarget", gameObject));
 			}
 			// Right swipe: Mouse X above 0.2 and larger than |Mouse Y|.
-			if(!(Input.GetAxis("Mouse X")  <= 0.2f) && !(Mathf.Abs(Input.GetAxis("Mouse X")) <=  Mathf.Abs( Input.GetAxis("Mouse Y") )) && shouldListen){
+			if(Input.GetAxis("Mouse X") > 0.2f && Mathf.Abs(Input.GetAxis("Mouse X")) > Mathf.Abs(Input.GetAxis("Mouse Y")) && shouldListen){
 				startPos = lapas.transform.position;
 				shouldListen = false;
 				isMouseDown = false;
 				
-				var name = lapas;
-				var s = speed;
-				var xpos = lapas.transform.position.x + 1.65f;
-				var type =  "easeInOutQuad";
-				var der =  "resetState";
-				var ob =   gameObject;
-				
-				iTween.MoveTo(name,iTween.Hash("speed",s,"x",xpos,"EaseType",type,"oncomplete",der,"oncompletetarget",ob));
+				iTween.MoveTo(lapas, iTween.Hash("speed", speed, "x", lapas.transform.position.x + 1.65f, "EaseType", "easeInOutQuad", "oncomplete", "resetState", "oncompletetarget", gameObject));
 			}
 			// Down swipe: Mouse Y below -0.2 and larger than |Mouse X|. An exact tie between the
 			// axes moves nothing.
-			if(!(Input.GetAxis("Mouse Y")  >= -0.2f) && !(Mathf.Abs(Input.GetAxis("Mouse Y")) <=  Mathf.Abs( Input.GetAxis("Mouse X") ))  && shouldListen){
+			if(Input.GetAxis("Mouse Y") < -0.2f && Mathf.Abs(Input.GetAxis("Mouse Y")) > Mathf.Abs(Input.GetAxis("Mouse X")) && shouldListen){
 				startPos = lapas.transform.position;
 				shouldListen = false;
 				isMouseDown = false;
 				
-				var name = lapas;
-				var s = speed;
-				var ypos = lapas.transform.position.y - 1.65f;
-				var type =  "easeInOutQuad";
-				var der =  "resetState";
-				var ob =   gameObject;
-				
-				iTween.MoveTo(name,iTween.Hash("speed",s,"y",ypos,"EaseType",type,"oncomplete",der,"oncompletetarget",ob));
+				iTween.MoveTo(lapas, iTween.Hash("speed", speed, "y", lapas.transform.position.y - 1.65f, "EaseType", "easeInOutQuad", "oncomplete", "resetState", "oncompletetarget", gameObject));
 			}
 			// Up swipe: Mouse Y above 0.2 and larger than |Mouse X|.
-			if(!(Input.GetAxis("Mouse Y")  <= 0.2f) && !(Mathf.Abs(Input.GetAxis("Mouse Y")) <=  Mathf.Abs( Input.GetAxis("Mouse X") ))  && shouldListen){
+			if(Input.GetAxis("Mouse Y") > 0.2f && Mathf.Abs(Input.GetAxis("Mouse Y")) > Mathf.Abs(Input.GetAxis("Mouse X")) && shouldListen){
 				startPos = lapas.transform.position;
 				shouldListen = false;
 				isMouseDown = false;
 				
-				var name = lapas;
-				var s = speed;
-				var ypos = lapas.transform.position.y + 1.65f;
-				var type =  "easeInOutQuad";
-				var der =  "resetState";
-				var ob =   gameObject;
-				
-				iTween.MoveTo(name,iTween.Hash("speed",s,"y",ypos,"EaseType",type,"oncomplete",der,"oncompletetarget",ob));
+				iTween.MoveTo(lapas, iTween.Hash("speed", speed, "y", lapas.transform.position.y + 1.65f, "EaseType", "easeInOutQuad", "oncomplete", "resetState", "oncompletetarget", gameObject));
 			}
 		}
 	}
 	
 	public virtual IEnumerator  playLelija (){
-		((Animator) varle.GetComponent(typeof(Animator))).SetTrigger("Lelija");
+		varle.GetComponent<Animator>().SetTrigger("Lelija");
 		varleAudio[5].Play();
 		yield return new WaitForSeconds(2.5f);
 		// Releases the shared isPlaying flag once the 2.5 second clip has finished.
@@ -138,7 +110,7 @@ public class Drag : MonoBehaviour {
 		// loads.
 		audioScript.isPlaying = true;
 		yield return new WaitForSeconds(1);
-		((Animator) varle.GetComponent(typeof(Animator))).SetTrigger("Lost");
+		varle.GetComponent<Animator>().SetTrigger("Lost");
 		varleAudio[7].Play();
 		yield return new WaitForSeconds(4);
 		iTween.FadeTo(logas, 1, 1);

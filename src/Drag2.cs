@@ -18,7 +18,7 @@ public class Drag2 : MonoBehaviour {
 	public virtual void Start (){
 		logas = GameObject.Find("GameLogo");
 		varleAudio = varle.GetComponents<AudioSource>();
-		audioScript = (AudioState) gameObject.GetComponent(typeof(AudioState));
+		audioScript = gameObject.GetComponent<AudioState>();
 		StartCoroutine(startSraigeTimer());
 	}
 	
@@ -44,71 +44,43 @@ public class Drag2 : MonoBehaviour {
 		if(isMouseDown){
 			// Left swipe: Mouse X below -0.2 and larger than |Mouse Y|. Clearing shouldListen
 			// allows only one tile move until resetState runs.
-			if(!(Input.GetAxis("Mouse X")  >= -0.2f) && !(Mathf.Abs(Input.GetAxis("Mouse X")) <=  Mathf.Abs( Input.GetAxis("Mouse Y") )) && shouldListen){
+			if(Input.GetAxis("Mouse X") < -0.2f && Mathf.Abs(Input.GetAxis("Mouse X")) > Mathf.Abs(Input.GetAxis("Mouse Y")) && shouldListen){
 				startPos = lapas.transform.position; //Neveikia, jei ant plytu reiks nustatyt
 				shouldListen = false;
 				isMouseDown = false;
 				
-				var name = lapas;
-				var s = speed;
 				// One swipe moves the tile 1.65 units, for example from x = 3.3 to 1.65.
-				var xpos = lapas.transform.position.x - 1.65f;
-				var type =  "easeInOutQuad";
-				var der =  "resetState";
-				var ob =   gameObject;
-				
-				iTween.MoveTo(name,iTween.Hash("speed",s,"x",xpos,"EaseType",type,"oncomplete",der,"oncompletetarget",ob));
+				iTween.MoveTo(lapas, iTween.Hash("speed", speed, "x", lapas.transform.position.x - 1.65f, "EaseType", "easeInOutQuad", "oncomplete", "resetState", "oncompletetarget", gameObject));
 			}
 			// Right swipe: Mouse X above 0.2 and larger than |Mouse Y|.
-			if(!(Input.GetAxis("Mouse X")  <= 0.2f) && !(Mathf.Abs(Input.GetAxis("Mouse X")) <=  Mathf.Abs( Input.GetAxis("Mouse Y") )) && shouldListen){
+			if(Input.GetAxis("Mouse X") > 0.2f && Mathf.Abs(Input.GetAxis("Mouse X")) > Mathf.Abs(Input.GetAxis("Mouse Y")) && shouldListen){
 				startPos = lapas.transform.position;
 				shouldListen = false;
 				isMouseDown = false;
 				
-				var name = lapas;
-				var s = speed;
-				var xpos = lapas.transform.position.x + 1.65f;
-				var type =  "easeInOutQuad";
-				var der =  "resetState";
-				var ob =   gameObject;
-				
-				iTween.MoveTo(name,iTween.Hash("speed",s,"x",xpos,"EaseType",type,"oncomplete",der,"oncompletetarget",ob));
+				iTween.MoveTo(lapas, iTween.Hash("speed", speed, "x", lapas.transform.position.x + 1.65f, "EaseType", "easeInOutQuad", "oncomplete", "resetState", "oncompletetarget", gameObject));
 			}
 			// Down swipe: Mouse Y below -0.2 and larger than |Mouse X|.
-			if(!(Input.GetAxis("Mouse Y")  >= -0.2f) && !(Mathf.Abs(Input.GetAxis("Mouse Y")) <=  Mathf.Abs( Input.GetAxis("Mouse X") ))  && shouldListen){
+			if(Input.GetAxis("Mouse Y") < -0.2f && Mathf.Abs(Input.GetAxis("Mouse Y")) > Mathf.Abs(Input.GetAxis("Mouse X")) && shouldListen){
 				startPos = lapas.transform.position;
 				shouldListen = false;
 				isMouseDown = false;
 				
-				var name = lapas;
-				var s = speed;
-				var ypos = lapas.transform.position.y - 1.65f;
-				var type =  "easeInOutQuad";
-				var der =  "resetState";
-				var ob =   gameObject;
-				
-				iTween.MoveTo(name,iTween.Hash("speed",s,"y",ypos,"EaseType",type,"oncomplete",der,"oncompletetarget",ob));
+				iTween.MoveTo(lapas, iTween.Hash("speed", speed, "y", lapas.transform.position.y - 1.65f, "EaseType", "easeInOutQuad", "oncomplete", "resetState", "oncompletetarget", gameObject));
 			}
 			// Up swipe: Mouse Y above 0.2 and larger than |Mouse X|.
-			if(!(Input.GetAxis("Mouse Y")  <= 0.2f) && !(Mathf.Abs(Input.GetAxis("Mouse Y")) <=  Mathf.Abs( Input.GetAxis("Mouse X") ))  && shouldListen){
+			if(Input.GetAxis("Mouse Y") > 0.2f && Mathf.Abs(Input.GetAxis("Mouse Y")) > Mathf.Abs(Input.GetAxis("Mouse X")) && shouldListen){
 				startPos = lapas.transform.position;
 				shouldListen = false;
 				isMouseDown = false;
 				
-				var name = lapas;
-				var s = speed;
-				var ypos = lapas.transform.position.y + 1.65f;
-				var type =  "easeInOutQuad";
-				var der =  "resetState";
-				var ob =   gameObject;
-				
-				iTween.MoveTo(name,iTween.Hash("speed",s,"y",ypos,"EaseType",type,"oncomplete",der,"oncompletetarget",ob));
+				iTween.MoveTo(lapas, iTween.Hash("speed", speed, "y", lapas.transform.position.y + 1.65f, "EaseType", "easeInOutQuad", "oncomplete", "resetState", "oncompletetarget", gameObject));
 			}
 		}
 	}
 	
 	public virtual IEnumerator  playLelija (){
-		((Animator) varle.GetComponent(typeof(Animator))).SetTrigger("Lelija");
+		varle.GetComponent<Animator>().SetTrigger("Lelija");
 		varleAudio[5].Play();
 		yield return new WaitForSeconds(2.5f);
 		// Once the round has ended, the ending keeps the lily blocked.
@@ -130,7 +102,7 @@ public class Drag2 : MonoBehaviour {
 		// Keeps lily taps from starting a frog clip over the loss sequence.
 		audioScript.isPlaying = true;
 		yield return new WaitForSeconds(1);
-		((Animator) varle.GetComponent(typeof(Animator))).SetTrigger("Lost");
+		varle.GetComponent<Animator>().SetTrigger("Lost");
 		varleAudio[7].Play();
 		yield return new WaitForSeconds(4);
 		iTween.FadeTo(logas, 1, 1);

@@ -23,7 +23,7 @@ public class Drag2R : MonoBehaviour {
 	public void Start () {
 		logas = GameObject.Find("GameLogo");
 		varleAudio = varle.GetComponents<AudioSource>();
-		audioScript = (AudioState)gameObject.GetComponent(typeof(AudioState));	
+		audioScript = gameObject.GetComponent<AudioState>();	
 		// The timer starts with the scene, so the losing ending runs 24 seconds in unless hasEnded
 		// is set first.
 		StartCoroutine(startSraigeTimer());

@@ -23,7 +23,7 @@ public class DragR : MonoBehaviour {
 	public void Start () {
 		logas = GameObject.Find("GameLogo");
 		varleAudio = varle.GetComponents<AudioSource>();
-		audioScript = (AudioState)gameObject.GetComponent(typeof(AudioState));
+		audioScript = gameObject.GetComponent<AudioState>();
 		// The losing ending runs 31 seconds after Start unless hasEnded is set first.
 		StartCoroutine(startSraigeTimer());
 	}

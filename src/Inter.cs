@@ -180,8 +180,8 @@ public partial class Inter : MonoBehaviour
 
     // stops music when sound plays
     public void StopAllAudio() {
-        foreach (AudioSource aaa in allAudioSources)
-            aaa.Stop();
+        foreach (AudioSource audioSource in allAudioSources)
+            audioSource.Stop();
     }
 
     public void hideTables() {
