@@ -10,7 +10,7 @@ public class AQUIT : MonoBehaviour{
 	public GameObject logas;
 
 	public virtual void Start() {
-logas = GameObject.Find("GameLogo") as GameObject;
+logas = GameObject.Find("GameLogo");
 	}
 	
 	public virtual void Update() {

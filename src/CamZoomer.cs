@@ -29,29 +29,29 @@ public class CamZoomer : MonoBehaviour
 	public virtual void handleLoad()
 	{
 		// A total of zero means a fresh start, so the opening plays instead of the zoom-out.
-		int _totalCount = (int)((Stats) GameStats.GetComponent(typeof(Stats))).totalPlayed;
-		int _lastPlayed = (int)((Stats) GameStats.GetComponent(typeof(Stats))).lastPlayed;
-		int[] _states = (int[])((Stats) GameStats.GetComponent(typeof(Stats))).states;
+		int _totalCount = GameStats.GetComponent<Stats>().totalPlayed;
+		int _lastPlayed = GameStats.GetComponent<Stats>().lastPlayed;
+		int[] _states = GameStats.GetComponent<Stats>().states;
 		GameObject go = null;
 		if (_totalCount == 0)
 		{
-			StartCoroutine((IEnumerator) startingGame());
+			StartCoroutine(startingGame());
 		}
 		else
 		{
 			// Cover objects are named by level number under "Covers", for example "Covers/3".
-			go = GameObject.Find((string)(((string)("Covers/") + _lastPlayed)));
-			Debug.Log((object)go.name);
-			StartCoroutine((IEnumerator) rezoom(go, (int)2));
+			go = GameObject.Find("Covers/" + _lastPlayed);
+			Debug.Log(go.name);
+			StartCoroutine(rezoom(go, 2));
 			// Marks finished covers and, when all nine are counted, ends the round.
-			checkStates((UnityScript.Lang.Array)_states, (int)_totalCount);
+			checkStates(_states, _totalCount);
 		}
 	}
 	public virtual  IEnumerator  startingGame()
 	{
-		iTween.CameraFadeFrom(iTween.Hash(new object[]{"amount", 1, "time", 0.25f}));
-		yield return (object) new WaitForSeconds((float)0.5f);
-		((AudioSource) gameObject.GetComponent(typeof(AudioSource))).Play();
+		iTween.CameraFadeFrom(iTween.Hash("amount", 1, "time", 0.25f));
+		yield return new WaitForSeconds(0.5f);
+		gameObject.GetComponent<AudioSource>().Play();
 	}
 	public virtual void checkStates(UnityScript.Lang.Array states, int count)
 	{
@@ -59,14 +59,14 @@ public class CamZoomer : MonoBehaviour
 		// never read.
 		for (int i = 1; i < 10; i++)
 		{
-			if (RuntimeServices.EqualityOperator(states[i], (object)1))
+			if (RuntimeServices.EqualityOperator(states[i], 1))
 			{
-				((CoversClick) GameObject.Find((string)(((string)("Covers/") + i))).GetComponent(typeof(CoversClick))).setAsUsed();
+				GameObject.Find("Covers/" + i).GetComponent<CoversClick>().setAsUsed();
 			}
 		}
 		if (count == 9)
 		{
-			((CoversControll) GameObject.Find("Covers").GetComponent(typeof(CoversControll))).AllDone();
+			GameObject.Find("Covers").GetComponent<CoversControll>().AllDone();
 		}
 	}
 	/// <summary>
@@ -75,19 +75,19 @@ public class CamZoomer : MonoBehaviour
 	/// </summary>
 	public virtual  IEnumerator  rezoom(GameObject obj, int inORout)
 	{
-		Debug.Log((object)(((string)(((string)(((string)("REZOOM | Got: ") + obj.name)) + " & ")) + inORout)));
+		Debug.Log("REZOOM | Got: " + obj.name + " & " + inORout);
 		if (inORout == 1)
 		{
-			iTween.MoveTo(gameObject, iTween.Hash(new object[]{"x", obj.transform.position.x, "y", obj.transform.position.y, "easeType", "easeInOutSine"}));
-			iTween.RotateTo(gameObject, iTween.Hash(new object[]{"x", (float)0, "easeType", "easeInOutSine"}));
+			iTween.MoveTo(gameObject, iTween.Hash("x", obj.transform.position.x, "y", obj.transform.position.y, "easeType", "easeInOutSine"));
+			iTween.RotateTo(gameObject, iTween.Hash("x", 0f, "easeType", "easeInOutSine"));
 			// Orthographic size goes from 7.6 to 2.5 over one second, and UpdateSize applies each
 			// step.
-			iTween.ValueTo(gameObject, iTween.Hash(new object[]{"from", 7.6f, "to", 2.5f, "time", 1, "onUpdate", "UpdateSize", "easeType", "easeInOutSine"}));
-			iTween.CameraFadeTo(iTween.Hash(new object[]{"amount", 1f, "time", 0.5f, "delay", 0.5f}));
-			yield return (object) new WaitForSeconds((float)1);
+			iTween.ValueTo(gameObject, iTween.Hash("from", 7.6f, "to", 2.5f, "time", 1, "onUpdate", "UpdateSize", "easeType", "easeInOutSine"));
+			iTween.CameraFadeTo(iTween.Hash("amount", 1f, "time", 0.5f, "delay", 0.5f));
+			yield return new WaitForSeconds(1);
 			// Keeps the stats object alive across the scene load that follows.
 			DontDestroyOnLoad(GameStats);
-			Debug.Log((object)obj.name);
+			Debug.Log(obj.name);
         	// The cover's name must parse as an integer, which is used as the scene index.
         	Application.LoadLevel(System.Int32.Parse(obj.name));
 		}
@@ -97,10 +97,10 @@ public class CamZoomer : MonoBehaviour
 			{
 				// MoveFrom and RotateFrom start at the cover and animate back to the camera's
 				// scene position.
-				iTween.MoveFrom(gameObject, iTween.Hash(new object[]{"x", obj.transform.position.x, "y", obj.transform.position.y, "easeType", "easeInOutSine"}));
-				iTween.RotateFrom(gameObject, iTween.Hash(new object[]{"x", (float)0, "easeType", "easeInOutSine"}));
-				iTween.ValueTo(gameObject, iTween.Hash(new object[]{"from", 2.5f, "to", 7.6f, "time", 1, "onUpdate", "UpdateSize", "easeType", "easeInOutSine"}));
-				iTween.CameraFadeFrom(iTween.Hash(new object[]{"amount", 1, "time", 0.5f}));
+				iTween.MoveFrom(gameObject, iTween.Hash("x", obj.transform.position.x, "y", obj.transform.position.y, "easeType", "easeInOutSine"));
+				iTween.RotateFrom(gameObject, iTween.Hash("x", 0f, "easeType", "easeInOutSine"));
+				iTween.ValueTo(gameObject, iTween.Hash("from", 2.5f, "to", 7.6f, "time", 1, "onUpdate", "UpdateSize", "easeType", "easeInOutSine"));
+				iTween.CameraFadeFrom(iTween.Hash("amount", 1, "time", 0.5f));
 			}
 		}
 	}

@@ -23,11 +23,10 @@ public class CoversClick : MonoBehaviour
 	}
 	public virtual void OnMouseDown()
 	{
-		Debug.Log((object)(@"CLICKED: "
-			+ name));
+		Debug.Log("CLICKED: " + name);
 		// Runs the coroutine on this cover, so the zoom stops if the cover is destroyed.
-		StartCoroutine(((CamZoomer) mainCamera.GetComponent(typeof(CamZoomer))).rezoom(gameObject, (int)1));
-		((FrogMover) varle.GetComponent(typeof(FrogMover))).reposition((string)name, (int)1);
+		StartCoroutine(mainCamera.GetComponent<CamZoomer>().rezoom(gameObject, 1));
+		varle.GetComponent<FrogMover>().reposition(name, 1);
 	}
 	public virtual void setAsUsed()
 	{

@@ -26,8 +26,8 @@ public class CoversControll : MonoBehaviour
 	/// </summary>
 	public virtual void AllDone()
 	{
-		Debug.Log((object)"BYE BYE");
-		((ToolController) GameObject.Find("ToolController").GetComponent(typeof(ToolController))).tool = "none";
+		Debug.Log("BYE BYE");
+		GameObject.Find("ToolController").GetComponent<ToolController>().tool = "none";
 		// Deactivates this Covers object itself.
 		active = false;
 		Borders.active = false;

@@ -20,7 +20,7 @@ public class CoversNew : MonoBehaviour
 		logas = GameObject.Find("GameLogo");
 		gameStates = GameObject.Find("GAMESTATS");
 		// levelNr runs from 1 to 9 and maps to gamesPlayed index levelNr - 1.
-		if(((GameStats)gameStates.GetComponent(typeof(GameStats))).gamesPlayed[levelNr-1] == 1)
+		if(gameStates.GetComponent<GameStats>().gamesPlayed[levelNr-1] == 1)
         {
 			iWasUsed = true;
 			gameObject.renderer.material = myMaterials[2];
@@ -36,7 +36,7 @@ public class CoversNew : MonoBehaviour
 		// Blocks further clicks while the fade and the load run.
 		clickBlock.active = true;
 		DontDestroyOnLoad(gameStates);
-		((GameStats)gameStates.GetComponent(typeof(GameStats))).gamesPlayed[levelNr-1] = 1;
+		gameStates.GetComponent<GameStats>().gamesPlayed[levelNr-1] = 1;
 		iTween.FadeTo(logas, 1, 1);
 		yield return new WaitForSeconds(1);
 		// levelNr is also the scene index.

@@ -18,12 +18,11 @@ public class EnlargeObject : MonoBehaviour
 	/// </summary>
 	public virtual void OnMouseDown()
 	{
-		Debug.Log((object)(@"Clicked: "
-			+ ((UnityEngine.Object) gameObject).name));
-		string _tool = (string)((ToolController) GameObject.Find("ToolController").GetComponent(typeof(ToolController))).tool;
+		Debug.Log("Clicked: " + gameObject.name);
+		string _tool = GameObject.Find("ToolController").GetComponent<ToolController>().tool;
 		if (_tool == "none")
 		{
-			Debug.Log((object)"Animate");
+			Debug.Log("Animate");
 		}
 		else
 		{

@@ -21,13 +21,12 @@ public class FrogStates : MonoBehaviour
 	/// </summary>
 	public virtual void OnMouseDown()
 	{
-		Debug.Log((object)(@"Clicked: "
-			+ ((UnityEngine.Object) gameObject).name));
-		string _tool = (string)((ToolController) GameObject.Find("ToolController").GetComponent(typeof(ToolController))).tool;
+		Debug.Log("Clicked: " + gameObject.name);
+		string _tool = GameObject.Find("ToolController").GetComponent<ToolController>().tool;
 		if (_tool == "none")
 		{
-			((Animator) GetComponent(typeof(Animator))).SetTrigger("PlayJump");
-			((Animator) Lapas.GetComponent(typeof(Animator))).SetTrigger("Play");
+			GetComponent<Animator>().SetTrigger("PlayJump");
+			Lapas.GetComponent<Animator>().SetTrigger("Play");
 			// Emit() with no count releases the emitter's own default burst.
 			Emiter.particleEmitter.Emit();
 		}
@@ -35,14 +34,14 @@ public class FrogStates : MonoBehaviour
 		{
 			if (_tool == "sayTool")
 			{
-				((AudioSource) GetComponent(typeof(AudioSource))).Play();
+				GetComponent<AudioSource>().Play();
 			}
 			else
 			{
 				if (_tool == "writeTool")
 				{
 					// Spelling is only logged and shows nothing on screen.
-					Debug.Log((object)"WRITE: V-A-R-L-Ė");
+					Debug.Log("WRITE: V-A-R-L-Ė");
 				}
 				else
 				{

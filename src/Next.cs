@@ -27,8 +27,8 @@ public class Next : MonoBehaviour
 		{
 			// Covers is hidden, so not found, when CamZoomer has already run AllDone.
 			if (GameObject.Find("Covers"))
-				((CoversControll) GameObject.Find("Covers").GetComponent(typeof(CoversControll))).AllDone();
-			((ToolController) GameObject.Find("ToolController").GetComponent(typeof(ToolController))).tool = "none";
+				GameObject.Find("Covers").GetComponent<CoversControll>().AllDone();
+			GameObject.Find("ToolController").GetComponent<ToolController>().tool = "none";
 			borders1.active = false;
 			dropdown1.active = false;
 			borders2.active = false;

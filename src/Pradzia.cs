@@ -17,7 +17,7 @@ public class Pradzia : MonoBehaviour
 		iTween.FadeTo(logas, 0, 1);
 		yield return new WaitForSeconds(1);
 		varle.audio.Play();
-		((Animator) varle.GetComponent(typeof(Animator))).SetTrigger("Intro");
+		varle.GetComponent<Animator>().SetTrigger("Intro");
 		yield return new WaitForSeconds(33);
 		GameObject.Find("ClickBlock").active = false;
 	}

@@ -24,7 +24,7 @@ public class Pradzia2 : MonoBehaviour
 			yield return new WaitForSeconds(2);
 			clickBlock.active = false;
 			varle.audio.Play();
-			((Animator) varle.GetComponent(typeof(Animator))).SetTrigger("Intro");
+			varle.GetComponent<Animator>().SetTrigger("Intro");
 		}
 	}
 	public virtual void Update()
@@ -38,7 +38,7 @@ public class Pradzia2 : MonoBehaviour
 		int games = 0;
 		for (int i = 0; i < 9; i++)
 		{
-			if(((GameStats) GameObject.Find("GAMESTATS").GetComponent(typeof(GameStats))).gamesPlayed[i] == 1) games++;
+			if(GameObject.Find("GAMESTATS").GetComponent<GameStats>().gamesPlayed[i] == 1) games++;
 			print("COUNT");
 		}
 		return games == 9;

@@ -13,12 +13,12 @@ public class Starter : MonoBehaviour
 	/// </summary>
 	public virtual void Start()
 	{
-		Stats _stats = (Stats) GameObject.Find("GameStats").GetComponent(typeof(Stats));
-		_stats.totalPlayed = (int)0;
-		_stats.lastPlayed = (int)0;
+		Stats _stats = GameObject.Find("GameStats").GetComponent<Stats>();
+		_stats.totalPlayed = 0;
+		_stats.lastPlayed = 0;
 		for (int i = 1; i < 10; i++)
 		{
-			_stats.states[i] = (int)0;
+			_stats.states[i] = 0;
 		}
 		DontDestroyOnLoad(GameObject.Find("GameStats"));
 		Application.LoadLevel("Home");

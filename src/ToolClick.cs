@@ -25,13 +25,12 @@ public class ToolClick : MonoBehaviour
 	/// </summary>
 	public virtual void OnMouseDown()
 	{
-		Debug.Log((object)(@"Clicked: "
-			+ ((UnityEngine.Object) gameObject).name));
+		Debug.Log("Clicked: " + gameObject.name);
 		// The tool names here must match the strings that the click handlers compare against.
-		if (((ToolController) toolController.GetComponent(typeof(ToolController))).tool != toolName)
+		if (toolController.GetComponent<ToolController>().tool != toolName)
 		{
-			((ToolController) toolController.GetComponent(typeof(ToolController))).tool = toolName;
-			string _toolName = (string)toolName;
+			toolController.GetComponent<ToolController>().tool = toolName;
+			string _toolName = toolName;
 			if (_toolName == "sayTool")
 			{
 				Cursor.SetCursor(cursorTextureSay, hotSpot, cursorMode);
@@ -62,7 +61,7 @@ public class ToolClick : MonoBehaviour
 		}
 		else
 		{
-			((ToolController) toolController.GetComponent(typeof(ToolController))).tool = "none";
+			toolController.GetComponent<ToolController>().tool = "none";
 			// A null texture restores the system cursor.
 			Cursor.SetCursor((Texture2D)null, Vector2.zero, cursorMode);
 		}
