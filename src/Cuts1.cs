@@ -22,7 +22,7 @@ public class Cuts1 : MonoBehaviour
 		// Use this for initialization
 		void  Start ()
 		{
-		varleAudio = varle.GetComponents<AudioSource> () as AudioSource[];
+		varleAudio = varle.GetComponents<AudioSource> ();
 		clickBlock = GameObject.Find("ClickBlock");
 		}
 	

@@ -28,7 +28,7 @@ public class Cuts2 : MonoBehaviour
 		IEnumerator Start ()
 		{
 		clickBlock = GameObject.Find("ClickBlock");
-		varleAudio = varle.GetComponents<AudioSource> () as AudioSource[];
+		varleAudio = varle.GetComponents<AudioSource> ();
 		varle.GetComponent<Animator>().SetTrigger("Intro2");
 		varleAudio[3].Play();
 		vezys3.SetActive(true);

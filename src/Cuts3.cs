@@ -30,7 +30,7 @@ public class Cuts3 : MonoBehaviour
 	{
 		clickBlock = GameObject.Find("ClickBlock");
 		logas = GameObject.Find("GameLogo");
-		varleAudio = varle.GetComponents<AudioSource> () as AudioSource[];
+		varleAudio = varle.GetComponents<AudioSource> ();
 		varle.GetComponent<Animator>().SetTrigger("Intro3");
 		varleAudio[4].Play();
 		vezys5.SetActive(true);

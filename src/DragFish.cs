@@ -24,7 +24,7 @@ public class DragFish : MonoBehaviour
 
     public virtual IEnumerator Start()
     {
-        logas = GameObject.Find("GameLogo") as GameObject;
+        logas = GameObject.Find("GameLogo");
         varleAudio = varle.GetComponents<AudioSource>();
 
         iTween.FadeTo(logas, 0, 1.0f);
@@ -69,14 +69,14 @@ public class DragFish : MonoBehaviour
         if (Input.GetMouseButtonUp(0) && isMouseDown)
         {
             // Runs as a coroutine because the drop response waits between sounds and animations.
-            StartCoroutine(this.dropObj() as IEnumerator);
+            StartCoroutine(this.dropObj());
             isMouseDown = false;
         }
 
         // z is held at -3 so the dragged fish stays in front of the scene regardless of the
         // camera's depth.
         if (isMouseDown)
-            dragObj.transform.position = new Vector3(v3.x, v3.y, (float) - 3);
+            dragObj.transform.position = new Vector3(v3.x, v3.y, -3);
     }
 
 
@@ -87,8 +87,8 @@ public class DragFish : MonoBehaviour
         Vector3 startPos = this.startPos;
         // collidingWith is the name of the last trigger entered, or empty after leaving one, so a
         // drop outside both groups snaps back.
-        string collidingWith = ((dragObj.GetComponent("FishSwim") as FishSwim).collidingWith as string);
-        int type = (dragObj.GetComponent("FishSwim") as FishSwim).type;
+        string collidingWith = dragObj.GetComponent<FishSwim>().collidingWith;
+        int type = dragObj.GetComponent<FishSwim>().type;
 
         if (collidingWith == "Zuvis1Alpha")
         {
@@ -102,13 +102,13 @@ public class DragFish : MonoBehaviour
                 varleAudio[1].Play();
                 yield return new WaitForSeconds(3);
                 clickBlock.active = false;
-                (lenteles.GetComponent("Lenteles") as Lenteles).checkClick((dragObj as GameObject).name);
+                lenteles.GetComponent<Lenteles>().checkClick(dragObj.name);
                 dragObj.active = false;
             }
             else if (type == 1)
             {
                 yield return new WaitForSeconds(1);
-                StartCoroutine(badFish() as IEnumerator);
+                StartCoroutine(badFish());
                 // Runs right after badFish starts, without waiting for its feedback to finish.
                 dragObj.transform.position = startPos;
             }
@@ -123,7 +123,7 @@ public class DragFish : MonoBehaviour
                     GameObject.Find("GoodSound").audio.Play();
                     clickBlock.active = true;
                     (varle.GetComponent("Animator") as Animator).SetTrigger("Correct");
-                    (lenteles.GetComponent("Lenteles") as Lenteles).checkClick(((dragObj as GameObject).name) as string);
+                    lenteles.GetComponent<Lenteles>().checkClick(dragObj.name);
                     yield return new WaitForSeconds(1);
                     varleAudio[1].Play();
                     yield return new WaitForSeconds(3);
@@ -135,7 +135,7 @@ public class DragFish : MonoBehaviour
                     if (type == 0)
                     {
                         yield return new WaitForSeconds(1);
-                        StartCoroutine(this.badFish() as IEnumerator);
+                        StartCoroutine(this.badFish());
                         dragObj.transform.position = startPos;
                     }
                 }

@@ -65,12 +65,12 @@ public class DragFish2 : MonoBehaviour
 
         if (Input.GetMouseButtonUp(0) && isMouseDown)
         {
-            StartCoroutine(this.dropObj() as IEnumerator);
+            StartCoroutine(this.dropObj());
             isMouseDown = false;
         }
 
         if (isMouseDown)
-            dragObj.transform.position = new Vector3(v3.x, v3.y, (float) - 3);
+            dragObj.transform.position = new Vector3(v3.x, v3.y, -3);
     }
 
 
@@ -79,8 +79,8 @@ public class DragFish2 : MonoBehaviour
         // The dropped fish and its start, kept for the waits below while another fish may be grabbed.
         GameObject dragObj = this.dragObj;
         Vector3 startPos = this.startPos;
-        string collidingWith = ((dragObj.GetComponent("FishSwim") as FishSwim).collidingWith as string);
-        int type = (dragObj.GetComponent("FishSwim") as FishSwim).type;
+        string collidingWith = dragObj.GetComponent<FishSwim>().collidingWith;
+        int type = dragObj.GetComponent<FishSwim>().type;
 
         if (collidingWith == "Zuvis1Alpha")
         {
@@ -106,7 +106,7 @@ public class DragFish2 : MonoBehaviour
             else if (type == 1)
             {
                 yield return new WaitForSeconds(1);
-                StartCoroutine(this.badFish() as IEnumerator);
+                StartCoroutine(this.badFish());
                 dragObj.transform.position = startPos;
             }
         }
@@ -133,7 +133,7 @@ public class DragFish2 : MonoBehaviour
                 else if (type == 0)
                 {
                     yield return new WaitForSeconds(1);
-                    StartCoroutine(this.badFish() as IEnumerator);
+                    StartCoroutine(this.badFish());
                     dragObj.transform.position = startPos;
                 }
 

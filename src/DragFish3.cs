@@ -49,7 +49,7 @@ public class DragFish3 : MonoBehaviour
         // Slot 10 on the left holds a fish, as setArrays set it.
         leftFishes[9] = 1;
 
-        logas = GameObject.Find("GameLogo") as GameObject;
+        logas = GameObject.Find("GameLogo");
         varleAudio = varle.GetComponents<AudioSource>();
         skAudio = skAudioHolder.GetComponents<AudioSource>();
 
@@ -94,13 +94,13 @@ public class DragFish3 : MonoBehaviour
         }
 
         if (isMouseDown)
-            dragObj.transform.position = new Vector3(v3.x, v3.y, (float) - 3);
+            dragObj.transform.position = new Vector3(v3.x, v3.y, -3);
     }
 
     public virtual void dropObj()
     {
-        string collidingWith = ((dragObj.GetComponent("FishSwim") as FishSwim).collidingWith as string);
-        int type = (dragObj.GetComponent("FishSwim") as FishSwim).type;
+        string collidingWith = dragObj.GetComponent<FishSwim>().collidingWith;
+        int type = dragObj.GetComponent<FishSwim>().type;
 
         int placement = 0;
 

@@ -29,7 +29,7 @@ public class FollowDusia : MonoBehaviour
 
     public virtual IEnumerator Start()
     {
-        logas = GameObject.Find("GameLogo") as GameObject;
+        logas = GameObject.Find("GameLogo");
 
         iTween.FadeTo(logas, 0, 1.0f);
 

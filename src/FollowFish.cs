@@ -22,16 +22,16 @@ public class FollowFish : MonoBehaviour
 		{
 			// The speed is in world units per second; Z is kept because MoveTowards works on
 			// Vector2.
-			transform.position = (Vector3)Vector2.MoveTowards((Vector2)transform.position, (Vector2) target.transform.position, (float)(speed * Time.deltaTime));
-			Vector3 _diff = (Vector3)(target.transform.position - transform.position);
+			transform.position = (Vector3)Vector2.MoveTowards((Vector2)transform.position, (Vector2) target.transform.position, speed * Time.deltaTime);
+			Vector3 diff = target.transform.position - transform.position;
 			// Converts radians to degrees so the fish faces the target.
-			float _angle = (float)(Mathf.Atan2((float) _diff.y, (float) _diff.x) * 57.29578f);
-			transform.rotation = Quaternion.AngleAxis((float) _angle, Vector3.forward);
+			float angle = Mathf.Atan2(diff.y, diff.x) * 57.29578f;
+			transform.rotation = Quaternion.AngleAxis(angle, Vector3.forward);
 		}
 	}
 	public virtual  IEnumerator  callFollow()
 	{
-		yield return (object) new WaitForSeconds((float)3);
+		yield return new WaitForSeconds(3);
 		isFollowing = true;
 	}
 	public virtual void Main()

@@ -4,7 +4,7 @@ public class LegendaAudio : MonoBehaviour {
 	public AudioSource[] datAudio;
 	// Use this for initialization
 	void Start () {
-		datAudio = this.gameObject.GetComponents<AudioSource> () as AudioSource[];
+		datAudio = this.gameObject.GetComponents<AudioSource> ();
 	}
 	
 	// Update is called once per frame

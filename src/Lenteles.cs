@@ -48,7 +48,7 @@ public class Lenteles : MonoBehaviour
             // Only objects tagged "Score" count as board taps.
             if ((Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out hit)) && (hit.transform.gameObject.tag == "Score"))
             {
-                checkClick(((hit.transform.gameObject) as GameObject).name);
+                checkClick(hit.transform.gameObject.name);
             }
         }
     }
@@ -59,7 +59,7 @@ public class Lenteles : MonoBehaviour
         if (name == "LeftFail" || name == "RightFail")
         {
             Debug.Log("FAIL");
-            StartCoroutine(this.failCount() as IEnumerator);
+            StartCoroutine(this.failCount());
         }
         else
         {

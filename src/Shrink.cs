@@ -48,6 +48,6 @@ public class Shrink : MonoBehaviour
     public virtual void gameLost()
     {
         // Looks up FollowDusia on mainScript, so that object must carry the component.
-        StartCoroutine((mainScript.GetComponent("FollowDusia") as FollowDusia).airOut() as IEnumerator);
+        StartCoroutine(mainScript.GetComponent<FollowDusia>().airOut());
     }
 }

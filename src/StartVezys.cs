@@ -17,7 +17,7 @@ public class StartVezys : MonoBehaviour
 		{
 		clickBlock = GameObject.Find("ClickBlock");
 				logas = GameObject.Find ("GameLogo");
-		varleAudio = varle.GetComponents<AudioSource> () as AudioSource[];
+		varleAudio = varle.GetComponents<AudioSource> ();
 
 				iTween.FadeTo (logas, 0, 1);
 				yield return new WaitForSeconds (1);
