@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using Boo.Lang;
 using UnityEngine;
 
@@ -8,12 +9,12 @@ using UnityEngine;
 [Serializable]
 public class A4 : MonoBehaviour
 {
-    public UnityEngine.GameObject vezlys;
-    public UnityEngine.AudioSource[] vezlysAudio;
-    public UnityEngine.GameObject buoz;
-    public UnityEngine.GameObject buozI;
+    public GameObject vezlys;
+    public AudioSource[] vezlysAudio;
+    public GameObject buoz;
+    public GameObject buozI;
     public bool isTalking;
-    public UnityEngine.GameObject logas;
+    public GameObject logas;
 
     public A4()
     {
@@ -21,12 +22,12 @@ public class A4 : MonoBehaviour
         isTalking = true;
     }
 
-    public virtual System.Collections.IEnumerator Start()
+    public virtual IEnumerator Start()
     {
-        logas = UnityEngine.GameObject.Find("GameLogo");
+        logas = GameObject.Find("GameLogo");
         iTween.FadeTo(logas, 0, 1);
         yield return new WaitForSeconds(1);
-        vezlysAudio = vezlys.GetComponents<UnityEngine.AudioSource>();
+        vezlysAudio = vezlys.GetComponents<AudioSource>();
         vezlysAudio[0].Play();
         vezlys.GetComponent<Animator>().SetTrigger("Intro");
         yield return new WaitForSeconds(10);
@@ -39,7 +40,7 @@ public class A4 : MonoBehaviour
     {
     }
 
-    public virtual System.Collections.IEnumerator finalFn()
+    public virtual IEnumerator finalFn()
     {
         // Win sound is at index 2 and Brr at index 1 of vezlysAudio.
         vezlysAudio[2].Play();
@@ -59,7 +60,7 @@ public class A4 : MonoBehaviour
         Application.LoadLevel(17);
     }
 
-    public virtual System.Collections.IEnumerator playBrr()
+    public virtual IEnumerator playBrr()
     {
         Debug.Log(isTalking);
         // Stops Brr from overlapping itself; a new one can start only 10 seconds after the last.

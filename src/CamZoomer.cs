@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using UnityEngine;
-using System.Collections.Generic;
 using Boo.Lang.Runtime;
 
 /// <summary>

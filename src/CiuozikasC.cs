@@ -1,36 +1,38 @@
 using UnityEngine;
+using System.Collections;
+using Boo.Lang;
 
 [System.Serializable]
-public class CiuozikasC : UnityEngine.MonoBehaviour
+public class CiuozikasC : MonoBehaviour
 {
-    public UnityEngine.GameObject ciuozikas;
-    public UnityEngine.GameObject varle;
-    public UnityEngine.GameObject script;
-    public UnityEngine.AudioSource[] varleAudio;
-    public UnityEngine.GameObject logas;
+    public GameObject ciuozikas;
+    public GameObject varle;
+    public GameObject script;
+    public AudioSource[] varleAudio;
+    public GameObject logas;
     public AudioState audioScript;
     public CiuozikasC() {}
     public virtual void Start()
     {
-        varleAudio = varle.GetComponents<UnityEngine.AudioSource>();
+        varleAudio = varle.GetComponents<AudioSource>();
         audioScript = this.script.GetComponent<AudioState>();
-        logas = UnityEngine.GameObject.Find("GameLogo");
+        logas = GameObject.Find("GameLogo");
     }
     public virtual void Update() {}
     public virtual void startMoving()
     {
         // A linear move to x 5.5 at speed 0.8. When it completes, stopAnimation ends the sliding
         // animation.
-        iTween.MoveTo(gameObject, new Boo.Lang.Hash() { {"name", "ciuozMover"}, {"speed", 0.8f}, {"x", 5.5f}, {"easetype", "linear"}, {"oncomplete", "stopAnimation"}, {"oncompletetarget", gameObject}});
+        iTween.MoveTo(gameObject, new Hash() { {"name", "ciuozMover"}, {"speed", 0.8f}, {"x", 5.5f}, {"easetype", "linear"}, {"oncomplete", "stopAnimation"}, {"oncompletetarget", gameObject}});
     }
-    public virtual void OnTriggerEnter(UnityEngine.Collider col)
+    public virtual void OnTriggerEnter(Collider col)
     {
         // The win check below passes only while Drag.hasEnded is still false.
         if (col.tag == "Lapas")
         {
             // A "Lapas" obstacle knocks the slider back 0.5 in x. startMoving then resumes the run
             // toward 5.5.
-            iTween.MoveTo(gameObject, new Boo.Lang.Hash() { {"name", "ciuozBouncer"}, {"speed", 1}, {"x", this.gameObject.transform.position.x - 0.5f}, {"easetype", "linear"}, {"oncomplete", "startMoving"}, {"oncompletetarget", gameObject}});
+            iTween.MoveTo(gameObject, new Hash() { {"name", "ciuozBouncer"}, {"speed", 1}, {"x", this.gameObject.transform.position.x - 0.5f}, {"easetype", "linear"}, {"oncomplete", "startMoving"}, {"oncompletetarget", gameObject}});
         }
         else
         {
@@ -46,7 +48,7 @@ public class CiuozikasC : UnityEngine.MonoBehaviour
     {
         this.ciuozikas.GetComponent<Animator>().SetTrigger("Stahp");
     }
-    public virtual System.Collections.IEnumerator playTut()
+    public virtual IEnumerator playTut()
     {
         this.varle.GetComponent<Animator>().SetTrigger("Tut");
         varleAudio[2].Play();
@@ -57,10 +59,10 @@ public class CiuozikasC : UnityEngine.MonoBehaviour
     /// Plays the finish sounds and the win reaction, fades the logo in, then loads scene 11 after
     /// about 10 seconds.
     /// </summary>
-    public virtual System.Collections.IEnumerator playWin()
+    public virtual IEnumerator playWin()
     {
-        UnityEngine.GameObject.Find("FinishSound").audio.Play();
-        UnityEngine.GameObject.Find("WinSound").audio.Play();
+        GameObject.Find("FinishSound").audio.Play();
+        GameObject.Find("WinSound").audio.Play();
         varle.GetComponent<Animator>().SetTrigger("Win");
         yield return new WaitForSeconds(1);
         // varleAudio needs at least 5 sources for this index.
@@ -68,6 +70,6 @@ public class CiuozikasC : UnityEngine.MonoBehaviour
         yield return new WaitForSeconds(8);
         iTween.FadeTo(logas, 1, 1f);
         yield return new WaitForSeconds(1);
-        UnityEngine.Application.LoadLevel(11);
+        Application.LoadLevel(11);
     }
 }

@@ -1,35 +1,37 @@
 using UnityEngine;
+using System.Collections;
+using Boo.Lang;
 
 [System.Serializable]
-public class CiuozikasC2 : UnityEngine.MonoBehaviour
+public class CiuozikasC2 : MonoBehaviour
 {
-    public UnityEngine.GameObject ciuozikas;
-    public UnityEngine.GameObject varle;
-    public UnityEngine.GameObject script;
-    public UnityEngine.AudioSource[] varleAudio;
-    public UnityEngine.GameObject logas;
+    public GameObject ciuozikas;
+    public GameObject varle;
+    public GameObject script;
+    public AudioSource[] varleAudio;
+    public GameObject logas;
     public AudioState audioScript;
     public CiuozikasC2() {}
     public virtual void Start()
     {
-        varleAudio = varle.GetComponents<UnityEngine.AudioSource>();
+        varleAudio = varle.GetComponents<AudioSource>();
         audioScript = this.script.GetComponent<AudioState>();
-        logas = UnityEngine.GameObject.Find("GameLogo");
+        logas = GameObject.Find("GameLogo");
     }
     public virtual void Update() {}
     public virtual void startMoving()
     {
         // A linear move to x 5.5 at speed 0.8, ending in stopAnimation, the same as CiuozikasC.
-        iTween.MoveTo(gameObject, new Boo.Lang.Hash() { {"name", "ciuozMover"}, {"speed", 0.8f}, {"x", 5.5f}, {"easetype", "linear"}, {"oncomplete", "stopAnimation"}, {"oncompletetarget", gameObject}});
+        iTween.MoveTo(gameObject, new Hash() { {"name", "ciuozMover"}, {"speed", 0.8f}, {"x", 5.5f}, {"easetype", "linear"}, {"oncomplete", "stopAnimation"}, {"oncompletetarget", gameObject}});
     }
-    public virtual void OnTriggerEnter(UnityEngine.Collider col)
+    public virtual void OnTriggerEnter(Collider col)
     {
         // The finish fires only while Drag2.hasEnded is false.
         if (col.tag == "Lapas")
         {
             // Hitting a "Lapas" obstacle pushes the slider back 0.5 in x, then startMoving resumes
             // the run.
-            iTween.MoveTo(gameObject, new Boo.Lang.Hash() { {"name", "ciuozBouncer"}, {"speed", 1}, {"x", this.gameObject.transform.position.x - 0.5f}, {"easetype", "linear"}, {"oncomplete", "startMoving"}, {"oncompletetarget", gameObject}});
+            iTween.MoveTo(gameObject, new Hash() { {"name", "ciuozBouncer"}, {"speed", 1}, {"x", this.gameObject.transform.position.x - 0.5f}, {"easetype", "linear"}, {"oncomplete", "startMoving"}, {"oncompletetarget", gameObject}});
         }
         else
         {
@@ -45,7 +47,7 @@ public class CiuozikasC2 : UnityEngine.MonoBehaviour
     {
         this.ciuozikas.GetComponent<Animator>().SetTrigger("Stahp");
     }
-    public virtual System.Collections.IEnumerator playTut()
+    public virtual IEnumerator playTut()
     {
         this.varle.GetComponent<Animator>().SetTrigger("Tut");
         varleAudio[2].Play();
@@ -56,15 +58,15 @@ public class CiuozikasC2 : UnityEngine.MonoBehaviour
     /// Uses the "Win2" trigger and clip 6 at once, so varleAudio needs 7 sources. It loads scene 19
     /// after 10 seconds.
     /// </summary>
-    public virtual System.Collections.IEnumerator playWin()
+    public virtual IEnumerator playWin()
     {
-        UnityEngine.GameObject.Find("FinishSound").audio.Play();
-        UnityEngine.GameObject.Find("WinSound").audio.Play();
+        GameObject.Find("FinishSound").audio.Play();
+        GameObject.Find("WinSound").audio.Play();
         varle.GetComponent<Animator>().SetTrigger("Win2");
         varleAudio[6].Play();
         yield return new WaitForSeconds(9);
         iTween.FadeTo(logas, 1, 1f);
         yield return new WaitForSeconds(1);
-        UnityEngine.Application.LoadLevel(19);
+        Application.LoadLevel(19);
     }
 }

@@ -31,7 +31,7 @@ public class Dragger : MonoBehaviour
     public bool endingPlayed;
     
     // Use this for initialization
-    public System.Collections.IEnumerator Start()
+    public IEnumerator Start()
     {
         logas = GameObject.Find("GameLogo");
         sraigeAudio = sraigeSounds.GetComponents<AudioSource>();
@@ -78,10 +78,8 @@ public class Dragger : MonoBehaviour
     /// Reacts only if the dragged plant is overlapping the snail; otherwise the snail stops waiting
     /// and input unlocks after one second.
     /// </summary>
-    public System.Collections.IEnumerator simDrop() {
-        bool check = true;
-
-        if (activeObjectOver.GetComponent<Contact>().isColliding == check) {
+    public IEnumerator simDrop() {
+        if (activeObjectOver.GetComponent<Contact>().isColliding) {
 
             checkUsed();
             string activeType = activeObjectOver.GetComponent<Contact>().type;
@@ -160,7 +158,7 @@ public class Dragger : MonoBehaviour
     /// <summary>
     /// Input is locked again for the ending; it reopens 22 seconds after the Pabaiga clip starts.
     /// </summary>
-    public System.Collections.IEnumerator launchEnding() {
+    public IEnumerator launchEnding() {
         clickBlock.active = true;
         yield return new WaitForSeconds(1);
         Debug.Log("ALL TRIED");
@@ -170,7 +168,7 @@ public class Dragger : MonoBehaviour
 	    clickBlock.active = false;
     }
 
-    public System.Collections.IEnumerator playVarleSound(string type) {
+    public IEnumerator playVarleSound(string type) {
         // Four seconds leave room for the snail's reaction before the frog answers.
         yield return new WaitForSeconds(4);
 

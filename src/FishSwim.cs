@@ -49,12 +49,12 @@ public class FishSwim : MonoBehaviour
 
         // Each pass takes 6 to 10 seconds, since the integer Random.Range excludes the upper
         // bound; oncomplete makes the two moves alternate forever.
-        iTween.MoveTo(gameObject, iTween.Hash(new object[]{
+        iTween.MoveTo(gameObject, iTween.Hash(
        "x", -2,
        "time", Random.Range(6,11),
        "easeType", "easeInOutSine",
        "oncomplete", "moveRight"
-      }));
+      ));
     }
 
     public virtual void moveRight()
@@ -67,12 +67,12 @@ public class FishSwim : MonoBehaviour
         rot.y = spawnY;
         gameObject.transform.rotation = rot;
 
-        iTween.MoveTo(gameObject, iTween.Hash(new object[]{
+        iTween.MoveTo(gameObject, iTween.Hash(
        "x", 2,
        "time", Random.Range(6,11),
        "easeType", "easeInOutSine",
        "oncomplete", "moveLeft"
-      }));
+      ));
     }
 
     public virtual void OnTriggerEnter(Collider col)

@@ -16,7 +16,7 @@ public class Fol : MonoBehaviour
 
     public Fol()
     {
-        speed = (float) 0.1;
+        speed = 0.1f;
     }
 
     public virtual void Start()

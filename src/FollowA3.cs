@@ -22,8 +22,8 @@ public class FollowA3 : MonoBehaviour
 
     public FollowA3()
     {
-        moveSpeed = (float) 0.1;
-        moveSpeedUp = (float) 0.1;
+        moveSpeed = 0.1f;
+        moveSpeedUp = 0.1f;
         addSpeed = true;
     }
 
@@ -69,8 +69,8 @@ public class FollowA3 : MonoBehaviour
             mousePosition = Camera.main.ScreenToWorldPoint(mousePosition);
             transform.position =
                 Vector3.MoveTowards(
-                    new Vector3(transform.position.x, transform.position.y, (float) -2.5),
-                    new Vector3(mousePosition.x, mousePosition.y, (float) -0.05), Time.deltaTime * moveSpeed);
+                    new Vector3(transform.position.x, transform.position.y, -2.5f),
+                    new Vector3(mousePosition.x, mousePosition.y, -0.05f), Time.deltaTime * moveSpeed);
             Vector3 screenPos = Camera.main.WorldToScreenPoint(transform.position);
             Vector3 currentPos = Input.mousePosition - screenPos;
         }

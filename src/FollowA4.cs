@@ -7,9 +7,9 @@ using UnityEngine;
 [Serializable]
 public class FollowA4 : MonoBehaviour
 {
-    public UnityEngine.Vector3 mousePosition;
+    public Vector3 mousePosition;
     public float moveSpeed;
-    public UnityEngine.GameObject mainScript;
+    public GameObject mainScript;
     public bool isFollowing;
     public int timer;
 
@@ -39,8 +39,8 @@ public class FollowA4 : MonoBehaviour
                         new Vector3(transform.position.x, 1, -1),
                         new Vector3(mousePosition.x, mousePosition.y, -1),
                         Time.deltaTime * moveSpeed);
-            UnityEngine.Vector3 screenPos = Camera.main.WorldToScreenPoint(transform.position);
-            UnityEngine.Vector3 currentPos = Input.mousePosition - screenPos;
+            Vector3 screenPos = Camera.main.WorldToScreenPoint(transform.position);
+            Vector3 currentPos = Input.mousePosition - screenPos;
         }
     }
 

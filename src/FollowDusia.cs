@@ -66,7 +66,7 @@ public class FollowDusia : MonoBehaviour
 
             float angle2 = Mathf.Atan2(dir.y, dir.x);
             // Converts radians to degrees, so the fish points toward the pointer.
-            angle2 = angle2 * 57.29578f;
+            angle2 = angle2 * Mathf.Rad2Deg;
 
             transform.rotation = Quaternion.AngleAxis(angle2, Vector3.forward);
         }

@@ -20,12 +20,12 @@ public class FollowFish : MonoBehaviour
 	{
 		if (isFollowing)
 		{
-			// The speed is in world units per second; Z is kept because MoveTowards works on
+			// The speed is in world units per second; z becomes 0 because MoveTowards works on
 			// Vector2.
 			transform.position = (Vector3)Vector2.MoveTowards((Vector2)transform.position, (Vector2) target.transform.position, speed * Time.deltaTime);
 			Vector3 diff = target.transform.position - transform.position;
 			// Converts radians to degrees so the fish faces the target.
-			float angle = Mathf.Atan2(diff.y, diff.x) * 57.29578f;
+			float angle = Mathf.Atan2(diff.y, diff.x) * Mathf.Rad2Deg;
 			transform.rotation = Quaternion.AngleAxis(angle, Vector3.forward);
 		}
 	}

@@ -28,14 +28,14 @@ public class FollowM : MonoBehaviour
 			// Stepping from z -0.42 toward z -0.05 makes the depth drift each frame.
 			transform.position = Vector3.MoveTowards(new Vector3(transform.position.x, transform.position.y, -0.42f), new Vector3(mousePosition.x, mousePosition.y, -0.05f), Time.deltaTime * moveSpeed);
 			
-			Vector3 _screenPos = Camera.main.WorldToScreenPoint((Vector3)transform.position);
-			Vector3 _dif = (Vector3)(Input.mousePosition - _screenPos);
+			Vector3 _screenPos = Camera.main.WorldToScreenPoint(transform.position);
+			Vector3 _dif = Input.mousePosition - _screenPos;
 
 		}
 	}
 	public virtual  IEnumerator  callFollow()
 	{
-		yield return (object) new WaitForSeconds((float)0.5f);
+		yield return new WaitForSeconds(0.5f);
 		isFollowing = true;
 	}
 	public virtual void Main()

@@ -30,7 +30,7 @@ public class FollowM2 : MonoBehaviour
 			Vector3 _dif = Input.mousePosition - _screenPos;
 			// The angle is negated and in degrees; on the left side it is negated again before
 			// use.
-			float _angle = Mathf.Atan2(_dif.y, _dif.x) * 57.29578f * -1;
+			float _angle = Mathf.Atan2(_dif.y, _dif.x) * Mathf.Rad2Deg * -1;
 			
 			// When _dif.x is exactly 0 the rotation is left unchanged.
 			if(_dif.x > 0)

@@ -13,7 +13,7 @@ public class FollowM2A3 : MonoBehaviour
 
     public FollowM2A3()
     {
-        moveSpeed = (float) 0.1;
+        moveSpeed = 0.1f;
     }
 
     public virtual void Start()

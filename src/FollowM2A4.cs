@@ -7,7 +7,7 @@ using UnityEngine;
 [Serializable]
 public class FollowM2A4 : MonoBehaviour
 {
-    public UnityEngine.Vector3 mousePosition;
+    public Vector3 mousePosition;
     public float moveSpeed;
     public bool isFollowing;
 
@@ -26,28 +26,28 @@ public class FollowM2A4 : MonoBehaviour
         {
             mousePosition = Input.mousePosition;
             mousePosition = Camera.main.ScreenToWorldPoint(mousePosition);
-            UnityEngine.Vector3 screenPos = Camera.main.WorldToScreenPoint(transform.position);
-            UnityEngine.Vector3 currentPos = Input.mousePosition - screenPos;
+            Vector3 screenPos = Camera.main.WorldToScreenPoint(transform.position);
+            Vector3 currentPos = Input.mousePosition - screenPos;
             // Angle is negated and used about Vector3.right.
             float angle = Mathf.Atan2(currentPos.y, currentPos.x) * Mathf.Rad2Deg * -1;
             // Nothing changes when the mouse is exactly above or below.
             if (currentPos.x > 0)
             {
                 transform.rotation = Quaternion.AngleAxis(angle, Vector3.right);
-                UnityEngine.Vector3 rightAngles = transform.eulerAngles;
+                Vector3 rightAngles = transform.eulerAngles;
                 // Y of 90 or 270 makes the model face right or left.
                 rightAngles.y = 90;
                 transform.eulerAngles = rightAngles;
             } else if (currentPos.x < 0)
             {
                 transform.rotation = Quaternion.AngleAxis(angle, Vector3.right);
-                UnityEngine.Vector3 leftAngles = transform.eulerAngles;
+                Vector3 leftAngles = transform.eulerAngles;
                 leftAngles.y = 270;
                 transform.eulerAngles = leftAngles;
             }
 
             // Z is cleared after both branches, unlike FollowM2A3.
-            UnityEngine.Vector3 flatAngles = transform.eulerAngles;
+            Vector3 flatAngles = transform.eulerAngles;
             flatAngles.z = 0;
             transform.eulerAngles = flatAngles;
         }

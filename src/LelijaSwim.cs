@@ -31,7 +31,7 @@ public class LelijaSwim : MonoBehaviour
 
     public virtual void moveLeft()
     {
-        UnityEngine.Vector3 position = gameObject.transform.position;
+        Vector3 position = gameObject.transform.position;
         // Jumps back to the left edge before each full 40-second lap.
         position.x = -12;
         gameObject.transform.position = position;
@@ -41,7 +41,7 @@ public class LelijaSwim : MonoBehaviour
 
     public virtual void moveCenter()
     {
-        UnityEngine.Vector3 position = gameObject.transform.position;
+        Vector3 position = gameObject.transform.position;
         position.x = -12;
         gameObject.transform.position = position;
         iTween.MoveTo(gameObject,
@@ -50,7 +50,7 @@ public class LelijaSwim : MonoBehaviour
 
     public virtual void moveRight()
     {
-        UnityEngine.Vector3 position = gameObject.transform.position;
+        Vector3 position = gameObject.transform.position;
         position.x = -12;
         gameObject.transform.position = position;
         iTween.MoveTo(gameObject,

@@ -21,7 +21,7 @@ public class Next : MonoBehaviour
 	public virtual void OnMouseDown()
 	{
 		// Resets the cursor, because the tool is also cleared below.
-		Cursor.SetCursor((Texture2D)null, Vector2.zero, CursorMode.Auto);
+		Cursor.SetCursor(null, Vector2.zero, CursorMode.Auto);
 		// Acts only on the first click; levelState then becomes 2, so later clicks do nothing.
 		if (levelState == 1)
 		{

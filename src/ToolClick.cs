@@ -63,7 +63,7 @@ public class ToolClick : MonoBehaviour
 		{
 			toolController.GetComponent<ToolController>().tool = "none";
 			// A null texture restores the system cursor.
-			Cursor.SetCursor((Texture2D)null, Vector2.zero, cursorMode);
+			Cursor.SetCursor(null, Vector2.zero, cursorMode);
 		}
 	}
 	public virtual void Main()
