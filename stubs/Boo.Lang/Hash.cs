@@ -1,4 +1,4 @@
-// Stand-in for the Boo runtime's Hash (a Hashtable) and RuntimeServices operators that the decompiled scripts call.
+// Stand-in for the Boo runtime's Hash (a Hashtable) and RuntimeServices equality that the scripts call.
 using System;
 using System.Collections;
 
@@ -13,9 +13,6 @@ namespace Boo.Lang.Runtime
 {
     public static class RuntimeServices
     {
-        public static string op_Addition(string lhs, string rhs) { return lhs + rhs; }
-        public static string op_Addition(string lhs, object rhs) { return lhs + rhs; }
-
         public static bool EqualityOperator(object lhs, object rhs)
         {
             if (lhs is IConvertible && rhs is IConvertible && !(lhs is string) && !(rhs is string))

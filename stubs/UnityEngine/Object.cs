@@ -79,7 +79,6 @@ namespace UnityEngine
         public AudioSource audio { get { return owner.audio; } }
         public Camera camera { get { return GetComponent<Camera>(); } }
         public Renderer renderer { get { return owner.renderer; } }
-        public Component GetComponent(Type type) { return owner.GetComponent(type); }
         public T GetComponent<T>() where T : Component { return owner.GetComponent<T>(); }
 
         public void BroadcastMessage(string method)
@@ -162,7 +161,6 @@ namespace UnityEngine
             return c;
         }
 
-        public Component GetComponent(Type type) { return components.FirstOrDefault(c => type.IsInstanceOfType(c)); }
         public Component GetComponent(string type) { return components.FirstOrDefault(c => c.GetType().Name == type); }
         public T GetComponent<T>() where T : Component { return components.OfType<T>().FirstOrDefault(); }
         public T[] GetComponents<T>() where T : Component { return components.OfType<T>().ToArray(); }
