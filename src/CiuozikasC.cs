@@ -27,7 +27,6 @@ public class CiuozikasC : MonoBehaviour
     }
     public virtual void OnTriggerEnter(Collider col)
     {
-        // The win check below passes only while Drag.hasEnded is still false.
         if (col.tag == "Lapas")
         {
             // A "Lapas" obstacle knocks the slider back 0.5 in x. startMoving then resumes the run

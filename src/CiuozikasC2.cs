@@ -26,7 +26,6 @@ public class CiuozikasC2 : MonoBehaviour
     }
     public virtual void OnTriggerEnter(Collider col)
     {
-        // The finish fires only while Drag2.hasEnded is false.
         if (col.tag == "Lapas")
         {
             // Hitting a "Lapas" obstacle pushes the slider back 0.5 in x, then startMoving resumes
